@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PocetniMastermind : MonoBehaviour {
+
+	public static bool IzMastermind;
+}
