@@ -389,6 +389,7 @@ public static bool pozvaneReklame;
 		else{
 			loader.SetActive(true);	
 		}	
+		if(loader.activeSelf) StartCoroutine("UcitajScenu");
 	}
 
 	IEnumerator UcitajScenu()

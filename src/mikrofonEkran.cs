@@ -2,7 +2,7 @@ using UnityEngine;
 
 
 /// <summary>
-/// Confirmation screen. Its only action is showing the loader when OK is tapped.
+/// Confirmation screen. Its only action is showing the loader and loading the main scene when OK is tapped.
 /// </summary>
 public class mikrofonEkran : MonoBehaviour {
 
@@ -44,6 +44,7 @@ public class mikrofonEkran : MonoBehaviour {
                     {
                         Debug.Log("kliknuo ok");
                         loader.SetActive(true);
+                        GameObject.Find("Komunikacija").SendMessage("UcitajScenu");
                     }
                 }
             }

@@ -26,10 +26,18 @@ namespace UnityEngine
 		// Starts over with no objects and fresh time, input and preferences in memory (tests).
 		public static void Resetuj()
 		{
+			foreach (GameObject g in objekti) { g.unisten = true; foreach (Component c in g.komponente) c.unisten = true; }
 			objekti.Clear(); zaBrisanje.Clear(); zaSledeciFrejm.Clear(); preklapanja.Clear();
 			sledecaScena = null; gradi = false;
 			Time.Resetuj(); Input.Ocisti(); Input.mousePosition = Vector3.zero; Input.drzi = false;
 			Application.loadedLevel = 0; Application.zavrsen = false;
+		}
+
+		// A prefab: kept out of the scene, only its clones live in it.
+		public static GameObject Prefab(GameObject g)
+		{
+			foreach (Transform t in g.transform.Stablo()) objekti.Remove(t.gameObject);
+			return g;
 		}
 
 		// Runs an action at the start of the next frame (the Android side's answers).

@@ -147,6 +147,7 @@ namespace UnityEngine
 		}
 		public Transform root { get { return roditelj == null ? this : roditelj.root; } }
 		public int childCount { get { return deca.Count; } }
+		public IEnumerable<Transform> Stablo() { yield return this; foreach (Transform d in deca) foreach (Transform t in d.Stablo()) yield return t; }
 		public Transform GetChild(int i) { return deca[i]; }
 		public Vector3 position
 		{

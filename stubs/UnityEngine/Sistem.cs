@@ -12,7 +12,8 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float timeScale = 1;
-		public static float deltaTime, time, realtimeSinceStartup;
+		public static float deltaTime, time;
+		public static float realtimeSinceStartup;
 		public static int frameCount;
 		internal static void Napred()
 		{
