@@ -449,11 +449,93 @@ public static class Scene
 		K("TryThesePosleTutorijala", ge.tryTheseEkran.transform, 0, 0);
 	}
 
+	// ---- mini-game scenes: pause menu and end screen ------------------------------------------
+
+	static GameObject Pauza(GameObject hud, bool jump = false)
+	{
+		GameObject p = O("PauzaEkran", null, 0, 0, -2, false);
+		if (jump) D<PauzaJump>(p).HUD = hud;
+		else
+		{
+			PauseScript ps = D<PauseScript>(p);
+			ps.HUD = hud;
+			ps.Crno = O("Crno", p.transform, 0, 0, 0, false);
+		}
+		K("Resume", p.transform, 0, 1);
+		K("Restart", p.transform, 0, 0);
+		K("Quit", p.transform, 0, -1);
+		return p;
+	}
+
+	static GameObject Kraj(int igrica, string ime)
+	{
+		GameObject k = O("KrajEkran", null, 0, 0, -2, false);
+		KrajIgrice ki = D<KrajIgrice>(k);
+		ki.KojaIgrica = igrica;
+		ki.imeIgre = ime;
+		ki.Crno = O("CrnoKraj", k.transform, 0, 0, 0, false);
+		K("LeaderBoardSve", k.transform, 0, 1);
+		K("Restart", k.transform, 0, 0);
+		K("Quit", k.transform, 0, -1);
+		return k;
+	}
+
+	static Color[] Boje(int n) { return Enumerable.Range(0, n).Select(i => new Color(i / (float)n, 1 - i / (float)n, 0.5f)).ToArray(); }
+
 	// ---- 4: Cat vs. Dog ------------------------------------------------------------------------
 
 	static void CatVsDog()
 	{
 		Kamere();
+		GameObject kon = O("Kontrola", null, 0, 0, 0, false);
+		KontrolaWatchOut kw = D<KontrolaWatchOut>(kon);
+		GameObject hud = O("HUDIgrice");
+		K("PauzaDugme", hud.transform, 2.2f, 4.5f);
+		kw.HUD = hud;
+		kw.Brojka = T("Brojka", hud.transform, 0, 4.5f, "0");
+		kw.GameOver = Zvuk(kon, 1);
+		kw.Jump = Zvuk(kon, 0.3f);
+		SpriteRenderer Sprajt(string ime, float y) { return D<SpriteRenderer>(O(ime, null, 0, y, 2)); }
+		kw.Belo = Sprajt("Belo", 2); kw.Sivo = Sprajt("Sivo", 1); kw.Belo2 = Sprajt("Belo2", -3); kw.Sivo2 = Sprajt("Sivo2", -4);
+		kw.PrvaPozadina = O("PrvaPozadina", null, 0, 0, 3);
+		kw.DrugaPozadina = O("DrugaPozadina", null, 0, 0, 3, false);
+		kw.Boje = Boje(8);
+		kw.Levo = O("Levo", null, 0, -1.5f).transform;
+		kw.Desno = O("Desno", null, 0, -1.5f).transform;
+		// figures: 0 left big, 1 left small, 2 right big, 3 right small
+		kw.Delovi = new[] { ("LevoVeliki", kw.Levo, -2.55f), ("LevoMali", kw.Levo, -2.55f), ("DesnoVeliki", kw.Desno, 2.55f), ("DesnoMali", kw.Desno, 2.55f) }.Select(f =>
+		{
+			float v = f.Item1.Contains("Veliki") ? 1f : 0.6f;
+			GameObject g = K(f.Item1, f.Item2, f.Item3, 0, 0, v, v);
+			g.GetComponent<Collider>().isTrigger = true;
+			D<Animation>(g).DodajKlip("Skok", new AnimationClip { length = 1.2f, Pomeraj = new Vector3(0, 3, 0), Dogadjaj = "Hop" });
+			D<ZavrshioSkok>(g);
+			if (v < 1)
+			{
+				TriggerMali tm = D<TriggerMali>(g);
+				tm.Sprajt = O("Sprajt" + f.Item1, g.transform);
+				tm.Efekat = O("Efekat" + f.Item1, g.transform, 0, 0, 0, false);
+			}
+			return g;
+		}).ToArray();
+		foreach (float x in new[] { -6f, 6f }) { GameObject z = K("Zid" + x, null, x, -1.5f, 0, 0.5f, 4); z.GetComponent<Collider>().isTrigger = true; D<SkriptaOpet>(z); }
+		GameObject efekat = O("PustiEfekat");
+		D<PustiEfekat>(efekat);
+		O("EfekatSmrti", efekat.transform, 0, 0, 0, false);
+
+		kw.PauzaEkran = Pauza(hud);
+		kw.KrajEkran = Kraj(2, "WatchOut");
+		kw.ScoreText = T("ScoreText", kw.KrajEkran.transform, 0, 2);
+		kw.HighscoreText = T("HighscoreText", kw.KrajEkran.transform, 0, 2.5f);
+
+		GameObject obj = O("Objasnjenje");
+		ObjasnjenjeWatch ow = D<ObjasnjenjeWatch>(obj);
+		ow.Sredina = O("ObjasnjenjeSredina", obj.transform);
+		ow.Levo = O("ObjasnjenjeLevo", obj.transform, 0, 0, 0, false);
+		ow.Desno = O("ObjasnjenjeDesno", obj.transform, 0, 0, 0, false);
+		ow.Tap = O("ObjasnjenjeTap", obj.transform, 0, 0, 0, false);
+		ow.Kontrola = ow.kontrola = kon;
+		Lokalizacija<XMLWatchOut>(O("LokalizacijaWatch"), Tekstovi(hud.transform, "TekstWatch", 8, -2, 4));
 	}
 
 	// ---- 2, 3, 5, 6, 7, 8: the parts this code has for them ------------------------------------
@@ -461,5 +543,56 @@ public static class Scene
 	static void MiniIgra(int n)
 	{
 		Kamere();
+		GameObject hud = O("HUDIgrice");
+		K("PauzaDugme", hud.transform, 2.2f, 4.5f);
+		switch (n)
+		{
+			case 2:
+				Pauza(hud);
+				Kraj(0, "Flappy");
+				GameObject zv = O("ZvuciIgrice");
+				D<ZvuciSkripta>(zv).Zvuci = Enumerable.Range(0, 4).Select(i => Zvuk(zv, 1, i == 3)).ToArray();
+				break;
+			case 3:
+				Pauza(hud);
+				Kraj(1, "FoodDrop");
+				break;
+			case 5:
+				Pauza(hud);
+				Kraj(3, "CatSpikes");
+				menjanjePozadineKamere mk = D<menjanjePozadineKamere>(Glavna.gameObject);
+				mk.kamera = Glavna;
+				mk.boja = Boje(25);
+				GameObject pr = O("Prepreke");
+				D<menjanjePozadinePrepreka>(pr).boja = mk.boja;
+				string[] tagovi = { "prepreka", "gore", "dole", "ostaleprepreke" };
+				for (int i = 0; i < tagovi.Length; i++) { GameObject p = O("Prepreka" + i, pr.transform, -1.5f + i, 0); p.tag = tagovi[i]; D<MeshRenderer>(p); }
+				Lokalizacija<XMLSpikes>(O("LokalizacijaSpikes"), Tekstovi(hud.transform, "TekstSpikes", 5, -2, 4));
+				break;
+			case 6:
+				GameObject pauza = Pauza(hud, true);
+				D<Pudla>(O("kobeGlavni")).PauzaMeni = pauza;
+				GameObject poz = O("Pozadina");
+				D<PozadinaJump>(poz).VisinaDela = 10;
+				for (int i = 0; i < 3; i++) { GameObject deo = O("PozadinskiDeo" + i, poz.transform, 0, -10 + i * 10, 5); D<SpriteRenderer>(deo).velicina = new Vector3(6, 10, 1); D<PozadinskiDelovi>(deo); }
+				Kraj(4, "Jump");
+				Lokalizacija<XMLJump>(O("LokalizacijaJump"), Tekstovi(hud.transform, "TekstJump", 8, -2, 4));
+				break;
+			case 7:
+				Pauza(hud);
+				Kraj(5, "MasterMind");
+				Lokalizacija<XMLMastermind>(O("LokalizacijaMastermind"), Tekstovi(hud.transform, "TekstMastermind", 28, -2, 4));
+				Lokalizacija<XMLMastermind2>(O("LokalizacijaMastermind2"), Tekstovi(hud.transform, "TekstMastermind2_", 5, 0, 4));
+				break;
+			case 8:
+				GlavnaSve gs = D<GlavnaSve>(O("GLAVNI"));
+				gs.Ekrani = new[] { O("StatsEkran", hud.transform, 0, 0, 0, false), O("IgraEkran", hud.transform, 0, 0, 0, false), O("ThemesEkran", hud.transform, 0, 0, 0, false) };
+				GamePlay gp = D<GamePlay>(O("GamePlay"));
+				gp.Manager = O("Manager", null, 0, 0, 0, false);
+				K("Stats", hud.transform, -1.1f, -4.5f);
+				K("Themes", hud.transform, 1.1f, -4.5f);
+				Lokalizacija<IksOksXML>(O("LokalizacijaIksOks"), Tekstovi(hud.transform, "TekstIksOks", 9, -2, 4));
+				break;
+		}
 	}
 }
