@@ -190,10 +190,11 @@ public static class Scene
 		si.OblacicGladnaMacka = oblak;
 
 		// managers
-		GameObject gl = O("Glavni");
-		glavniEkran ge = D<glavniEkran>(gl);
+		// the gauges' back key runs before the main screen's, so leaving a screen does not quit
 		GameObject dugmici = O("Dugmici", hud, 0, 0);
 		KontrolaEnergija ke = D<KontrolaEnergija>(dugmici);
+		GameObject gl = O("Glavni");
+		glavniEkran ge = D<glavniEkran>(gl);
 		GameObject kontrolaEk = O("KontrolaEkrana");
 		kontrolaEkrana kek = D<kontrolaEkrana>(kontrolaEk);
 
@@ -236,7 +237,8 @@ public static class Scene
 
 		// rooms: backgrounds (main camera), their HUD buttons and state markers
 		ge.SobePozadine = SobeImena.Select(n => O(n, null, 0, 0, 1, false)).ToArray();
-		ge.SobeDugmiciEkrani = SobeImena.Select(n => O(n + "Dugmici", hud, 0, 0, 0, false)).ToArray();
+		// the music and piano rooms' buttons lie over the left column
+		ge.SobeDugmiciEkrani = SobeImena.Select((n, i) => O(n + "Dugmici", hud, 0, 0, i >= 6 ? -0.5f : 0, false)).ToArray();
 		ge.AktivnaStanja = SobeImena.Select(n => O("Aktivno" + n, hud, 0, -3.6f, 0, false)).ToArray();
 		D<glavnaSoba>(ge.SobePozadine[0]);
 		D<musicEkran>(ge.SobePozadine[6]);
@@ -270,7 +272,7 @@ public static class Scene
 
 		// 2 dress-up
 		dressUp du = D<dressUp>(ge.SobePozadine[2]);
-		ge.DressUpEkran = ge.SobePozadine[2];
+		ge.DressUpEkran = O("DressUpEkran", ge.SobePozadine[2].transform, 0, 0, 0, false);
 		K("NaocareDuggme", sd[2], -1.1f, -2.5f);
 		K("SkinDuggme", sd[2], 1.1f, -2.5f);
 		du.ctrlZvuka = zvuci;
@@ -365,9 +367,9 @@ public static class Scene
 		ke.energijaSobaDressText = merilaTekst[2]; ke.ikoniceDressUpSoba = ikonice[2]; ke.sobaZaDressCutof = cutof[2];
 		ke.energijaKuhinjaText = merilaTekst[3]; ke.ikoniceKuhinja = ikonice[3]; ke.kuhinjaCutof = cutof[3];
 		ke.energijaKupatiloText = merilaTekst[4]; ke.ikoniceKupatilo = ikonice[4]; ke.kupatiloCutof = cutof[4];
-		// one point down every 10 s away from a room, one point up every second in it
+		// one point down every 10 s away from a room, one point up every 2 s in it
 		ke.StepenSmanjivanjaEnergije = ke.StepenSmanjivanjaEnergijeSobaIgra = ke.StepenSmanjivanjaEnergijeSobaDress = ke.StepenSmanjivanjaEnergijeKuhinja = ke.StepenSmanjivanjaEnergijeKupatilo = 10;
-		ke.StepenPovecanjaEnergije = ke.StepenPovecanjaEnergijeSobaIgra = ke.StepenPovecanjaEnergijeSobaDress = ke.StepenPovecanjaEnergijeKuhinja = ke.StepenPovecanjaEnergijeKupatilo = 1;
+		ke.StepenPovecanjaEnergije = ke.StepenPovecanjaEnergijeSobaIgra = ke.StepenPovecanjaEnergijeSobaDress = ke.StepenPovecanjaEnergijeKuhinja = ke.StepenPovecanjaEnergijeKupatilo = 2;
 
 		// screens over the HUD, each with a blocking back so taps don't reach the HUD behind
 		GameObject Ekran(string ime)
@@ -378,6 +380,8 @@ public static class Scene
 		}
 		GameObject settings = Ekran("SettingsGlavniEkran");
 		settingsEkran se = D<settingsEkran>(settings);
+		// settings sits in the rooms' slot 5, so switching rooms closes it
+		ge.SobeDugmiciEkrani[5] = settings;
 		settingsCeoEkran sce = D<settingsCeoEkran>(settings);
 		string[] sDugmad = { "DuggmmeJezik", "DuggmmeHowToPlay", "DugmmeShareContact", "DugmmeCredits", "DugmmeMoreGames", "DugmmeHead", "RemoveAds" };
 		for (int i = 0; i < sDugmad.Length; i++) K(sDugmad[i], settings.transform, -1.1f + (i % 3) * 1.1f, 3 - (i / 3) * 1.1f);

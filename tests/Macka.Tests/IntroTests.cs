@@ -27,3 +27,39 @@ public class IntroTests : Igra
 		Assert.Equal(1, Application.loadedLevel);
 	}
 }
+
+public class IntroJezikTests : Igra
+{
+	[Fact]
+	public void DrugoPokretanjeBrojiSesijuIIdeBezObavestenja()
+	{
+		UGlavnu();
+		Ponovo();
+		Assert.Equal(2, PlayerPrefs.GetInt("rate"));
+		Assert.Equal(2, PlayerPrefs.GetInt("sesija"));
+		Assert.False(Aktivan("MikrofonDijalog"));
+		Assert.True(Aktivan("Loader"));
+		K("wait 2");
+		Assert.Equal(1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void TasterZMenjaJezikUvoda()
+	{
+		Start();
+		TextMesh mic = GameObject.Find("TextMic").GetComponent<TextMesh>();
+		string engleski = mic.text;
+		K("key Z");
+		Assert.Equal("Francuski", PlayerPrefs.GetString("jezik"));
+		Assert.NotEqual(engleski, mic.text);
+		for (int i = 0; i < 5; i++) K("key Z");
+		Assert.Equal("Arapski", PlayerPrefs.GetString("jezik"));
+		Assert.Contains("\uFEDF", mic.text);
+		for (int i = 0; i < 8; i++) K("key Z");
+		Assert.Equal("Tajlandski", PlayerPrefs.GetString("jezik"));
+		Assert.Equal(Scene.ThaiFont, mic.font);
+		for (int i = 0; i < 5; i++) K("key Z");
+		Assert.Equal("Engleski", PlayerPrefs.GetString("jezik"));
+		Assert.Equal(engleski, mic.text);
+	}
+}

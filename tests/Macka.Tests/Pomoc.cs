@@ -11,15 +11,32 @@ public abstract class Igra
 
 	protected Igra()
 	{
+		PonistiStatike();
 		Engine.Resetuj();
 		PlayerPrefs.Datoteka(null);
 		Aktivnost.Instanca = new Aktivnost();
 		Debug.Linije.Clear();
-		KontrolaMacke.DaliHoceDaSeIgra = true;
-		kontrolaEkrana.izIgrica = false;
 	}
 
 	protected void Start() { d = new Domacin(); }
+
+	// A new process: the scripts' and services' static fields start from their initial values.
+	static void PonistiStatike()
+	{
+		foreach (System.Type t in typeof(glavniEkran).Assembly.GetTypes().Where(t => (t.Namespace == null || t.Namespace == "GooglePlayGames") && t != typeof(Scene) && !t.IsGenericTypeDefinition))
+		{
+			foreach (var f in t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+				f.SetValue(null, f.FieldType.IsValueType ? System.Activator.CreateInstance(f.FieldType) : null);
+			t.TypeInitializer?.Invoke(null, null);
+		}
+	}
+
+	// A later launch: the game starts again with the stored preferences.
+	protected void Ponovo()
+	{
+		Engine.Resetuj();
+		Start();
+	}
 	protected void K(params string[] komande) { foreach (string k in komande) d.Izvrsi(k); }
 	protected static bool Aktivan(string ime) { return GameObject.Find(ime) != null; }
 	protected static bool Ispisano(string deo) { return Debug.Linije.Any(l => l.Contains(deo)); }
