@@ -226,6 +226,8 @@ public static class Scene
 
 		// bottom buttons, their highlights, left and right columns
 		ge.DugmiciDole = DoleImena.Select((n, i) => K(n, hud, -2.2f + i * 1.1f, -4.5f)).ToArray();
+		si.KuhinjaDugme = ge.DugmiciDole[2];
+		si.KupatiloDugme = ge.DugmiciDole[3];
 		ge.DugmiciDoleIznad = DoleImena.Select((n, i) => O("Iznad" + n.Substring(5), hud, -2.2f + i * 1.1f, -3.9f)).ToArray();
 		string[] levo = { "DugmeSettings", "MoreGamesDugme", "PlayMusicDugme", "DugmeKlavirSoba", "Levo4", "DugmmeSkipMesto", "Levo6", "Levo7", "Levo8", "Levo9", "Levo10" };
 		ge.DugmiciLevo = levo.Select((n, i) => n.StartsWith("Levo") || n.EndsWith("Mesto") ? O(n, hud, -2.2f, 4.5f - i * 0.8f) : K(n, hud, -2.2f, 4.5f - i * 0.8f)).ToArray();

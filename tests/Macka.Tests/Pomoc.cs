@@ -38,6 +38,12 @@ public abstract class Igra
 		Start();
 	}
 	protected void K(params string[] komande) { foreach (string k in komande) d.Izvrsi(k); }
+	// Runs frames until the condition holds, at most the given seconds.
+	protected bool Cekaj(System.Func<bool> uslov, float sekunde)
+	{
+		for (float t = 0; t < sekunde && !uslov(); t += 0.1f) K("wait 0.1");
+		return uslov();
+	}
 	protected static bool Aktivan(string ime) { return GameObject.Find(ime) != null; }
 	protected static bool Ispisano(string deo) { return Debug.Linije.Any(l => l.Contains(deo)); }
 	protected static int Macka() { return GameObject.Find("MackaCela").GetComponent<Animator>().GetInteger("MackaAnimacija"); }

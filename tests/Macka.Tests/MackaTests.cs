@@ -1,0 +1,84 @@
+using System.IO;
+using System.Linq;
+using NAudio.Wave;
+using UnityEngine;
+using Xunit;
+
+public class MackaTests : Igra
+{
+	void PosleTutorijala()
+	{
+		UGlavnu();
+		K("tap DugmmeSkip", "tap TryThesePosleTutorijala", "wait 0.5");
+	}
+
+	// A second of a 220 Hz tone after a short silence, as a spoken phrase would sound.
+	static string Govor()
+	{
+		string putanja = Path.Combine(Path.GetTempPath(), "macka-govor.wav");
+		using (WaveFileWriter w = new WaveFileWriter(putanja, new WaveFormat(16000, 16, 1)))
+			for (int i = 0; i < 32000; i++)
+				w.WriteSample(i > 3200 && i < 19200 ? 0.5f * (float)System.Math.Sin(2 * System.Math.PI * 220 * i / 16000) : 0);
+		return putanja;
+	}
+
+	static string Hrana(string slot) { return GameObject.Find("Slot" + slot).transform.Stablo().Skip(1).First(t => t.gameObject.activeSelf && t.name.StartsWith("Hrana")).name; }
+
+	[Fact]
+	public void MackaPonavljaCutoViseIPokazujePotrebuUTisini()
+	{
+		PosleTutorijala();
+		K("mic " + Govor());
+		Assert.True(Cekaj(() => Macka() == 35, 10));
+		K("wait 0.4");
+		Assert.True(GameObject.Find("MackaCela").GetComponent<Animator>().GetFloat("PricanjeFloat") > 0);
+		AudioSource ponovo = GameObject.Find("Slusanje").GetComponent<AudioSource>();
+		Assert.True(ponovo.isPlaying && ponovo.pitch > 1);
+		Assert.InRange(ponovo.clip.length, 1.3f, 2.5f);
+		PlayerPrefs.SetInt("EnergijaKuhinja", 5);
+		Ponovo();
+		K("mic", "wait 2", "wait 8");
+		Assert.True(Ispisano("smara se bre"));
+		Assert.True(Cekaj(() => Macka() == 14, 10));
+	}
+
+	[Fact]
+	public void HranjenjePodizeMeriloVracaDalekuHranuAPaprikaCrveni()
+	{
+		PosleTutorijala();
+		K("tap DugmeKuhinja", "wait 1");
+		string[] hrane = { Hrana("PrviSlot"), Hrana("DrugiSlot"), Hrana("TreciSlot") };
+		Assert.Equal(3, hrane.Select(h => h.Substring(h.IndexOf("Slot") + 4)).Distinct().Count());
+		Vector3 pocetak = GameObject.Find(hrane[0]).transform.position;
+		K("drag " + hrane[0] + " NogaKol", "wait 2");
+		Assert.Equal(pocetak, GameObject.Find(hrane[0]).transform.position);
+		K("drag " + hrane[0] + " UstaTacka");
+		Assert.False(Aktivan(hrane[0]));
+		Assert.Equal(40, Macka());
+		K("wait 6");
+		Assert.True(PlayerPrefs.GetInt("EnergijaKuhinja") > 55);
+		Assert.True(GameObject.Find("SlotPrviSlot").transform.Stablo().Any(t => t.gameObject.activeSelf && t.name.StartsWith("HranaPrviSlot")));
+		GameObject.Find(Hrana("DrugiSlot")).SetActive(false);
+		GameObject.Find("SlotDrugiSlot").transform.GetChild(16).gameObject.SetActive(true);
+		K("drag HranaDrugiSlot777 UstaTacka", "wait 1.5");
+		Assert.True(GameObject.Find("MackaCela").GetComponent<Renderer>().material.color.g < 0.95f);
+		Assert.True(Aktivan("EfekatPapricica"));
+	}
+
+	[Fact]
+	public void SitaMackaOdbijaHranu()
+	{
+		PlayerPrefs.SetInt("EnergijaKuhinja", 100);
+		PosleTutorijala();
+		PlayerPrefs.SetInt("EnergijaKuhinja", 100);
+		GameObject.Find("Dugmici").SendMessage("PodesiEnergijePrviPut");
+		K("tap DugmeKuhinja", "wait 1");
+		Assert.Equal(0, KontrolaMacke.kolikoDaJede);
+		string hrana = Hrana("PrviSlot");
+		K("drag " + hrana + " UstaTacka");
+		Assert.Equal(12, Macka());
+		K("wait 2");
+		Assert.True(Aktivan(hrana));
+		Assert.Equal(100, PlayerPrefs.GetInt("EnergijaKuhinja"));
+	}
+}
