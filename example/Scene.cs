@@ -316,15 +316,15 @@ public static class Scene
 		kup.SkriptaMacka = macka;
 		kup.celaMacka = cela;
 		kup.deloviTutorijala = Niz("KupatiloTutorijal", hud, 3, -1.5f, 2.8f);
-		kup.Sundjer = K("Sundjer", ge.SobePozadine[4].transform, -2, -2, -1, 0.6f, 0.6f);
+		kup.Sundjer = K("Sundjer", ge.SobePozadine[4].transform, -2, -2, -2, 0.6f, 0.6f);
 		D<Animation>(kup.Sundjer).DodajKlip("sundjer", new AnimationClip { length = 1, Pomeraj = new Vector3(0, 0.2f, 0) });
-		kup.Tus = K("Tus", ge.SobePozadine[4].transform, 2, 3, -1, 0.6f, 0.6f);
+		kup.Tus = K("Tus", ge.SobePozadine[4].transform, 2, 3, -2, 0.6f, 0.6f);
 		D<Animation>(kup.Tus).DodajKlip("Tus", new AnimationClip { length = 1, Pomeraj = new Vector3(0, 0.2f, 0) });
 		kup.vodaTus = O("VodaTus", kup.Tus.transform, 0, -0.4f, 0, false);
 		ParticleSystem voda = D<ParticleSystem>(kup.vodaTus);
 		voda.emissionRate = 50;
 		voda.sudara = true;
-		K("Slavina", ge.SobePozadine[4].transform, -2, 3, -1, 0.6f, 0.6f);
+		K("Slavina", ge.SobePozadine[4].transform, -2, 3, -2, 0.6f, 0.6f);
 		GameObject pena = O("Pena");
 		pena.tag = "penatag";
 		pena.AddComponent<BoxCollider>().size = new Vector3(0.3f, 0.3f, 0.3f);

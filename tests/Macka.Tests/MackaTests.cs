@@ -82,3 +82,67 @@ public class MackaTests : Igra
 		Assert.Equal(100, PlayerPrefs.GetInt("EnergijaKuhinja"));
 	}
 }
+
+public class NegaTests : Igra
+{
+	void PosleTutorijala()
+	{
+		UGlavnu();
+		K("tap DugmmeSkip", "tap TryThesePosleTutorijala", "wait 0.5");
+	}
+
+	[Fact]
+	public void KupanjePenomITusemDizeMerilo()
+	{
+		UGlavnu();
+		K("tap DugmmeSkip");
+		PlayerPrefs.SetInt("EnergijaKupatilo", 40);
+		Ponovo();
+		K("wait 2");
+		Assert.True(Aktivan("Muve"));
+		K("tap DugmeKupatilo", "wait 1", "drag Sundjer StomakKol");
+		Assert.NotEmpty(GameObject.FindGameObjectsWithTag("penatag"));
+		K("drag Tus NogaKol");
+		Assert.NotEmpty(GameObject.FindGameObjectsWithTag("penatag"));
+		Assert.True(KontrolaMacke.TraziDaSeKupa);
+		K("drag Tus GlavaKol");
+		Assert.Empty(GameObject.FindGameObjectsWithTag("penatag"));
+		Assert.Equal(17, Macka());
+		Assert.False(KontrolaMacke.TraziDaSeKupa);
+		K("wait 4");
+		Assert.True(PlayerPrefs.GetInt("EnergijaKupatilo") > 40);
+		Assert.False(Aktivan("Muve"));
+	}
+
+	[Fact]
+	public void SpavanjeSaUgasenimSvetlomIPotion()
+	{
+		PosleTutorijala();
+		K("tap DugmeSpavacaSoba", "wait 1");
+		Assert.Equal("1", GameObject.Find("BrojPotiona").GetComponent<TextMesh>().text);
+		K("tap DugmeSpavanje", "wait 3");
+		Assert.Equal(42, Macka());
+		Assert.True(Aktivan("SpavanjeZZZ") && Aktivan("SijalicaOff"));
+		int pre = PlayerPrefs.GetInt("EnergijaSpavacaSoba");
+		K("key Escape", "wait 4");
+		Assert.True(PlayerPrefs.GetInt("EnergijaSpavacaSoba") > pre);
+		K("tap DugmePotion", "wait 1");
+		Assert.Equal(0, PlayerPrefs.GetInt("kolicinaPotoins"));
+		Assert.Equal("0", GameObject.Find("BrojPotiona").GetComponent<TextMesh>().text);
+		Assert.True(Cekaj(() => PlayerPrefs.GetInt("EnergijaSpavacaSoba") == 100, 10));
+		Assert.True(Cekaj(() => !Aktivan("SpavanjeZZZ"), 5));
+		K("tap DugmePotion", "wait 0.5");
+		Assert.Equal(0, PlayerPrefs.GetInt("kolicinaPotoins"));
+	}
+
+	[Fact]
+	public void MackaKojaNeceDaSpavaKazeZasto()
+	{
+		PosleTutorijala();
+		PlayerPrefs.SetInt("EnergijaKuhinja", 5);
+		Ponovo();
+		K("wait 2", "tap DugmeSpavacaSoba", "wait 1", "tap DugmeSpavanje", "wait 0.1");
+		Assert.Equal(14, Macka());
+		Assert.False(Aktivan("SpavanjeZZZ"));
+	}
+}
