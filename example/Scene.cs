@@ -158,7 +158,7 @@ public static class Scene
 		GameObject cela = O("MackaCela");
 		Animator anim = D<Animator>(cela);
 		D<MeshRenderer>(cela).material = macka.MackaMat = new Material { name = "MackaMat" };
-		foreach (var (ime, x, y, w, h) in new[] { ("GlavaKol", 0f, 2f, 1.2f, 0.9f), ("GlavaSamar", 1.2f, 2.4f, 0.6f, 0.6f), ("StomakKol", 0f, 0.6f, 1f, 1f),
+		foreach (var (ime, x, y, w, h) in new[] { ("GlavaKol", 0f, 2f, 1.2f, 0.9f), ("GlavaSamar", -1.2f, 2.4f, 0.6f, 0.6f), ("StomakKol", 0f, 0.6f, 1f, 1f),
 			("NogaKol", 0f, -1.2f, 1f, 0.8f), ("LevaRukaKol", -0.9f, 0.6f, 0.6f, 1f), ("DesnaRukaKol", 0.9f, 0.6f, 0.6f, 1f) })
 			K(ime, cela.transform, x, y, 0, w, h);
 		macka.UstaTacka = O("UstaTacka", cela.transform, 0, 1.8f);
@@ -343,7 +343,7 @@ public static class Scene
 		K("DugmeBackCarols", mz, -2.2f, 4.5f);
 		K("ColCarrols", mz, 0, 4.5f, 0, 2.5f, 0.6f);
 		K("DugggmePesmaAktivna", mz, 1.6f, 4.5f);
-		for (int i = 0; i < 6; i++) K("DugmePesma" + (i + 1), mz, 0, 3.7f - i * 0.7f, 0, 2.5f, 0.6f);
+		for (int i = 0; i < 6; i++) K("DugmePesma" + (i + 1), mz, 1.9f, 3.7f - i * 0.7f, 0, 1.2f, 0.6f);
 		ge.ImePesme = T("ImePesme", mz, 0, 4.5f);
 		ge.StrelicaPadajuci = O("StrelicaPadajuci", mz, 1.6f, 4.5f).transform;
 		ge.PadajuciAnim = D<Animator>(O("Padajuci", mz));

@@ -57,7 +57,7 @@ public class MackaTests : Igra
 		Assert.Equal(40, Macka());
 		K("wait 6");
 		Assert.True(PlayerPrefs.GetInt("EnergijaKuhinja") > 55);
-		Assert.True(GameObject.Find("SlotPrviSlot").transform.Stablo().Any(t => t.gameObject.activeSelf && t.name.StartsWith("HranaPrviSlot")));
+		Assert.Contains(GameObject.Find("SlotPrviSlot").transform.Stablo(), t => t.gameObject.activeSelf && t.name.StartsWith("HranaPrviSlot"));
 		GameObject.Find(Hrana("DrugiSlot")).SetActive(false);
 		GameObject.Find("SlotDrugiSlot").transform.GetChild(16).gameObject.SetActive(true);
 		K("drag HranaDrugiSlot777 UstaTacka", "wait 1.5");
