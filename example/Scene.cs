@@ -429,7 +429,9 @@ public static class Scene
 		D<downloadStrelice>(strelice).strelice = Enumerable.Range(7, 5).Select(i => O("Strelica" + igre[i], mg.HolderSlider, -1.1f + (i % 3) * 1.1f + 0.3f, 3.5f - (i / 3) * 1.1f + 0.3f)).ToArray();
 
 		GameObject bezEkrana = O("BezEkrana", hud);
-		kek.ekrani = new[] { settings, help, share, mini, bezEkrana, O("Ekran6", hud, 0, 0, 0, false), settings, O("Ekran8", hud, 0, 0, 0, false), credits };
+		ge.RateEkran = Ekran("RateEkran");
+		// 1 and 7 both open settings; the rate prompt sits at 6, so its back key (5) closes it
+		kek.ekrani = new[] { settings, help, share, mini, bezEkrana, ge.RateEkran, settings, O("Ekran8", hud, 0, 0, 0, false), credits };
 		kek.odgledaoVideo = Ekran("WatchedVideo");
 		WatchedVideoDijalog wdd = D<WatchedVideoDijalog>(kek.odgledaoVideo);
 		wdd.HUDCamera = Hud; wdd.pustiZvuk = zvuci;
@@ -441,7 +443,6 @@ public static class Scene
 		K("WatchDuggme", ge.watchVideoEkarn.transform, 0, -1);
 		K("WatchVideoCloseDuggme", ge.watchVideoEkarn.transform, 2.2f, 4.5f);
 
-		ge.RateEkran = Ekran("RateEkran");
 		rateEkran re = D<rateEkran>(ge.RateEkran);
 		re.pustiZvuk = zvuci; re.HUDCamera = Hud;
 		foreach (var (n, i) in new[] { ("Sad", 0), ("Normal", 1), ("Happy", 2) }) K(n, ge.RateEkran.transform, -1.1f + i * 1.1f, 0);

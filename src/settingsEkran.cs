@@ -16,6 +16,7 @@ public class settingsEkran : MonoBehaviour {
     void OnEnable()
     {
         KontrolaMacke.AktivanSettingsEkran = true;
+        ProveriGoogle();
     }
 
     void OnDisable()

@@ -37,12 +37,6 @@ public class AndroidTests : Igra
 
 public class SobeTests : Igra
 {
-	void PosleTutorijala()
-	{
-		UGlavnu();
-		K("tap DugmmeSkip", "tap TryThesePosleTutorijala", "wait 0.5");
-	}
-
 	[Fact]
 	public void DugmiciDolePaleSvojeSobe()
 	{

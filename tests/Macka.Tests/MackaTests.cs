@@ -6,12 +6,6 @@ using Xunit;
 
 public class MackaTests : Igra
 {
-	void PosleTutorijala()
-	{
-		UGlavnu();
-		K("tap DugmmeSkip", "tap TryThesePosleTutorijala", "wait 0.5");
-	}
-
 	// A second of a 220 Hz tone after a short silence, as a spoken phrase would sound.
 	static string Govor()
 	{
@@ -85,12 +79,6 @@ public class MackaTests : Igra
 
 public class NegaTests : Igra
 {
-	void PosleTutorijala()
-	{
-		UGlavnu();
-		K("tap DugmmeSkip", "tap TryThesePosleTutorijala", "wait 0.5");
-	}
-
 	[Fact]
 	public void KupanjePenomITusemDizeMerilo()
 	{

@@ -18,32 +18,39 @@ public abstract class Igra
 		Debug.Linije.Clear();
 	}
 
-	protected void Start() { d = new Domacin(); }
+	// A new process: the scripts' and services' static fields start from their first values.
+	static readonly System.Collections.Generic.List<(System.Reflection.FieldInfo, object)> pocetne =
+		typeof(glavniEkran).Assembly.GetTypes().Where(t => t.Namespace == null && t != typeof(Scene) && !t.IsGenericTypeDefinition)
+			.SelectMany(t => t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+			.Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToList();
 
-	// A new process: the scripts' and services' static fields start from their initial values.
 	static void PonistiStatike()
 	{
-		foreach (System.Type t in typeof(glavniEkran).Assembly.GetTypes().Where(t => (t.Namespace == null || t.Namespace == "GooglePlayGames") && t != typeof(Scene) && !t.IsGenericTypeDefinition))
-		{
-			foreach (var f in t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-				f.SetValue(null, f.FieldType.IsValueType ? System.Activator.CreateInstance(f.FieldType) : null);
-			t.TypeInitializer?.Invoke(null, null);
-		}
+		foreach (var (f, v) in pocetne) f.SetValue(null, v);
+		Everyplay.Metapodaci.Clear();
+		GooglePlayGames.PlayGamesPlatform.Instance = new GooglePlayGames.PlayGamesPlatform();
+		Social.Active = null;
 	}
+
+	protected void Start() { d = new Domacin(); }
 
 	// A later launch: the game starts again with the stored preferences.
 	protected void Ponovo()
 	{
+		PonistiStatike();
 		Engine.Resetuj();
 		Start();
 	}
+
 	protected void K(params string[] komande) { foreach (string k in komande) d.Izvrsi(k); }
+
 	// Runs frames until the condition holds, at most the given seconds.
 	protected bool Cekaj(System.Func<bool> uslov, float sekunde)
 	{
 		for (float t = 0; t < sekunde && !uslov(); t += 0.1f) K("wait 0.1");
 		return uslov();
 	}
+
 	protected static bool Aktivan(string ime) { return GameObject.Find(ime) != null; }
 	protected static bool Ispisano(string deo) { return Debug.Linije.Any(l => l.Contains(deo)); }
 	protected static int Macka() { return GameObject.Find("MackaCela").GetComponent<Animator>().GetInteger("MackaAnimacija"); }
@@ -53,5 +60,11 @@ public abstract class Igra
 	{
 		Start();
 		K("tap OKDugme", "wait 2");
+	}
+
+	protected void PosleTutorijala()
+	{
+		UGlavnu();
+		K("tap DugmmeSkip", "tap TryThesePosleTutorijala", "wait 0.5");
 	}
 }

@@ -5,12 +5,6 @@ using Xunit;
 
 public class SobeIMerilaTests : Igra
 {
-	void PosleTutorijala()
-	{
-		UGlavnu();
-		K("tap DugmmeSkip", "tap TryThesePosleTutorijala", "wait 0.5");
-	}
-
 	static string[] Naocare() { return Enumerable.Range(0, 4).Where(i => Aktivan("Naocare" + i)).Select(i => "Naocare" + i).ToArray(); }
 
 	[Fact]
