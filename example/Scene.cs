@@ -513,7 +513,7 @@ public static class Scene
 		kw.Delovi = new[] { ("LevoVeliki", kw.Levo, -2.55f), ("LevoMali", kw.Levo, -2.55f), ("DesnoVeliki", kw.Desno, 2.55f), ("DesnoMali", kw.Desno, 2.55f) }.Select(f =>
 		{
 			float v = f.Item1.Contains("Veliki") ? 1f : 0.6f;
-			GameObject g = K(f.Item1, f.Item2, f.Item3, 0, 0, v, v);
+			GameObject g = K(f.Item1, f.Item2, f.Item3, 0, 0, v, v, false);
 			g.GetComponent<Collider>().isTrigger = true;
 			D<Animation>(g).DodajKlip("Skok", new AnimationClip { length = 1.2f, Pomeraj = new Vector3(0, 3, 0), Dogadjaj = "Hop" });
 			D<ZavrshioSkok>(g);
@@ -537,10 +537,10 @@ public static class Scene
 
 		GameObject obj = O("Objasnjenje");
 		ObjasnjenjeWatch ow = D<ObjasnjenjeWatch>(obj);
-		ow.Sredina = O("ObjasnjenjeSredina", obj.transform);
-		ow.Levo = O("ObjasnjenjeLevo", obj.transform, 0, 0, 0, false);
-		ow.Desno = O("ObjasnjenjeDesno", obj.transform, 0, 0, 0, false);
-		ow.Tap = O("ObjasnjenjeTap", obj.transform, 0, 0, 0, false);
+		ow.Sredina = K("ObjasnjenjeSredina", obj.transform, 0, 0, -3, 6, 8);
+		ow.Levo = K("ObjasnjenjeLevo", obj.transform, 0, 0, -3, 6, 8, false);
+		ow.Desno = K("ObjasnjenjeDesno", obj.transform, 0, 0, -3, 6, 8, false);
+		ow.Tap = K("ObjasnjenjeTap", obj.transform, 0, 0, -3, 6, 8, false);
 		ow.Kontrola = ow.kontrola = kon;
 		Lokalizacija<XMLWatchOut>(O("LokalizacijaWatch"), Tekstovi(hud.transform, "TekstWatch", 8, -2, 4));
 	}

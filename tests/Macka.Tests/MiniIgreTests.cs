@@ -1,0 +1,264 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class CatVsDogTests : Igra
+{
+	void UIgru()
+	{
+		PosleTutorijala();
+		K("tap MoreGamesDugme", "wait 0.5", "tap 4Igra", "wait 0.2");
+	}
+
+	static string Veliki() { return Aktivan("LevoVeliki") ? "LevoVeliki" : "DesnoVeliki"; }
+	static float Preslo() { return GameObject.Find("Levo").transform.position.x - GameObject.Find("Desno").transform.position.x; }
+
+	// Taps the big figure's side when the two are close enough for the jump to clear the small one.
+	void Skoci()
+	{
+		Assert.True(Cekaj(() => Preslo() < 0.5f, 5));
+		Assert.True(Cekaj(() => Preslo() > 2.9f, 5));
+		K("tap " + Veliki());
+	}
+
+	[Fact]
+	public void SkokDonosiPoenASudarZavrsavaIgru()
+	{
+		UIgru();
+		K("tap ObjasnjenjeSredina", "tap ObjasnjenjeDesno", "tap ObjasnjenjeLevo", "tap ObjasnjenjeTap", "wait 0.1");
+		Assert.True(PlayerPrefs.HasKey("tutWatch"));
+		Assert.True(Aktivan("Kontrola"));
+		Skoci();
+		Assert.Equal("0", GameObject.Find("Brojka").GetComponent<TextMesh>().text);
+		K("wait 1.1");
+		Assert.Equal("1", GameObject.Find("Brojka").GetComponent<TextMesh>().text);
+		Color prva = GameObject.Find("Belo").GetComponent<SpriteRenderer>().color;
+		for (int i = 0; i < 4; i++) Skoci();
+		K("wait 1.1");
+		Assert.Equal("5", GameObject.Find("Brojka").GetComponent<TextMesh>().text);
+		Assert.NotEqual(prva, GameObject.Find("Belo").GetComponent<SpriteRenderer>().color);
+		K("wait 3");
+		Assert.True(Aktivan("KrajEkran"));
+		Assert.Equal("5", GameObject.Find("ScoreText").GetComponent<TextMesh>().text);
+		Assert.Equal(5, PlayerPrefs.GetInt("HighScoreWatch"));
+		Assert.True(Ispisano("Skor za WatchOut je:  5"));
+		Assert.True(Aktivan("EfekatSmrti"));
+	}
+
+	[Fact]
+	public void DrugiPutTutorijalPocinjeOdPoslednjegKoraka()
+	{
+		UIgru();
+		PlayerPrefs.SetString("tutWatch", "aa");
+		K("tap Quit");
+		Application.LoadLevel(4);
+		K("wait 0.2");
+		Assert.True(Aktivan("ObjasnjenjeTap") && !Aktivan("ObjasnjenjeSredina"));
+		K("tap ObjasnjenjeTap", "wait 0.1");
+		Assert.True(Aktivan("Kontrola"));
+	}
+}
+
+public class PauzaIKrajTests : Igra
+{
+	void UCatVsDog()
+	{
+		PosleTutorijala();
+		PlayerPrefs.SetString("tutWatch", "aa");
+		K("tap MoreGamesDugme", "wait 0.5", "tap 4Igra", "wait 0.2", "tap ObjasnjenjeTap", "wait 0.1");
+	}
+
+	[Fact]
+	public void PauzaDugmetomTasteromIAplikacijom()
+	{
+		UCatVsDog();
+		K("tap PauzaDugme");
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(Aktivan("PauzaEkran") && !Aktivan("HUDIgrice"));
+		K("tap Resume");
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(Aktivan("HUDIgrice"));
+		K("key Escape");
+		Assert.Equal(0, Time.timeScale);
+		K("key Escape");
+		Assert.Equal(1, Time.timeScale);
+		K("pause", "resume");
+		Assert.Equal(0, Time.timeScale);
+		K("tap Restart", "wait 0.1");
+		Assert.Equal(4, Application.loadedLevel);
+		Assert.Equal(1, Time.timeScale);
+		K("tap ObjasnjenjeTap", "wait 0.1", "tap PauzaDugme", "tap Quit", "wait 0.1");
+		Assert.Equal(1, Application.loadedLevel);
+		K("wait 0.5");
+		Assert.True(Aktivan("MiniGames"));
+	}
+
+	[Fact]
+	public void KrajIgreReklamaSvakeDrugeSmrtiILista()
+	{
+		UCatVsDog();
+		K("wait 5");
+		Assert.True(Aktivan("KrajEkran"));
+		Assert.Contains("Reklame(KrajMiniIgrice)", Aktivnost.Instanca.Pozivi);
+		Assert.True(Komunikacija.Chartboost);
+		K("key Escape", "wait 0.1");
+		Assert.False(Komunikacija.Chartboost);
+		K("tap LeaderBoardSve");
+		Assert.True(Ispisano("Play Games: leaderboard LEADERBOARD_ID_3"));
+		Aktivnost.Instanca.Pozivi.Clear();
+		K("tap Restart", "wait 0.1", "tap ObjasnjenjeTap", "wait 5");
+		Assert.True(Aktivan("KrajEkran"));
+		Assert.DoesNotContain("Reklame(KrajMiniIgrice)", Aktivnost.Instanca.Pozivi);
+		K("key Escape", "wait 0.1");
+		Assert.Equal(1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void PauzaUSkakanju()
+	{
+		PosleTutorijala();
+		Application.LoadLevel(6);
+		K("wait 0.1");
+		Time.timeScale = 0;
+		GameObject.Find("kobeGlavni").GetComponent<Pudla>().PauzaMeni.SetActive(true);
+		K("tap Resume");
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(Aktivan("PauzaEkran"));
+		GameObject.Find("kobeGlavni").GetComponent<Pudla>().PauzaMeni.SetActive(true);
+		Pudla.Mrtav = true;
+		K("tap Quit", "wait 0.1");
+		Assert.False(Pudla.Mrtav);
+		Assert.Equal(1, Application.loadedLevel);
+	}
+}
+
+public class MiniScenaTests : Igra
+{
+	static readonly string[] Jezici = { "Engleski", "Francuski", "Spanski", "Ruski", "Nemacki", "Portugalski", "Arapski", "Holandski", "Srpski", "Hrvatski", "Malezijski", "Turski", "Italijanski", "Indonezanski", "Vietnamski", "Grcki", "Danski", "Tajlandski", "Poljski" };
+
+	void Scena(int n)
+	{
+		Application.LoadLevel(n);
+		K("wait 0.1");
+	}
+
+	static string[] Tekstovi(string ime) { return Engine.Objekti.Where(g => g.activeInHierarchy && g.name.StartsWith(ime)).Select(g => g.GetComponent<TextMesh>().text).ToArray(); }
+
+	[Fact]
+	public void SvakiJezikSeUcitavaUSvimScenama()
+	{
+		PosleTutorijala();
+		foreach (string jezik in Jezici)
+		{
+			PlayerPrefs.SetString("jezik", jezik);
+			Scena(1);
+			K("tap DugmmeSnimanje", "tap DugmmeSnimanje", "tap PlayMusicDugme", "wait 0.6", "tap DugmePesma4", "pause");
+			Assert.False(string.IsNullOrEmpty(GameObject.Find("ImePesme").GetComponent<TextMesh>().text));
+			Assert.False(string.IsNullOrEmpty((string)Everyplay.Metapodaci["Kitty"]));
+			Assert.Equal(2, Aktivnost.Instanca.Notifikacije.Count);
+			Assert.All(Aktivnost.Instanca.Notifikacije, n => Assert.False(string.IsNullOrEmpty(n.Key)));
+			K("resume");
+			foreach (var (scena, ime) in new[] { (4, "TekstWatch"), (5, "TekstSpikes"), (6, "TekstJump"), (7, "TekstMastermind"), (8, "TekstIksOks") })
+			{
+				Scena(scena);
+				Assert.All(Tekstovi(ime), t => Assert.False(string.IsNullOrEmpty(t)));
+			}
+		}
+		Assert.DoesNotContain(Debug.Linije, l => l.StartsWith("Error"));
+	}
+
+	[Fact]
+	public void NatpisiMiniIgaraNaIzabranomJeziku()
+	{
+		PosleTutorijala();
+		PlayerPrefs.SetString("jezik", "Nemacki");
+		Scena(6);
+		Assert.Contains("Punkte", Tekstovi("TekstJump"));
+		PlayerPrefs.SetString("jezik", "Arapski");
+		Scena(7);
+		Assert.Contains(ArabicSupport.ArabicFixer.Fix("النقاط"), Tekstovi("TekstMastermind"));
+		PlayerPrefs.SetString("jezik", "Tajlandski");
+		Scena(8);
+		Assert.All(Engine.Objekti.Where(g => g.name.StartsWith("TekstIksOks")), g => Assert.Equal(Scene.ThaiFont, g.GetComponent<TextMesh>().font));
+	}
+
+	[Fact]
+	public void BojeSpikesIDeloviPozadineJump()
+	{
+		PosleTutorijala();
+		Scena(5);
+		Color pre = GameObject.Find("Prepreka2").GetComponent<Renderer>().material.color;
+		GameObject.Find("Main Camera").SendMessage("PromeniBojuPozadine", 1);
+		K("wait 1.2");
+		Color[] boje = GameObject.Find("Main Camera").GetComponent<menjanjePozadineKamere>().boja;
+		Assert.Equal(boje[2], GameObject.Find("Main Camera").GetComponent<Camera>().backgroundColor);
+		Assert.All(new[] { 0, 1, 2, 3 }, i => Assert.Equal(boje[2], GameObject.Find("Prepreka" + i).GetComponent<Renderer>().material.color));
+		Assert.NotEqual(pre, boje[2]);
+		Scena(6);
+		Transform najnizi = GameObject.Find("PozadinskiDeo0").transform;
+		GameObject.Find("Main Camera").transform.position = new Vector3(0, 10, -10);
+		K("wait 0.1");
+		Assert.Equal(20, najnizi.position.y);
+		Assert.True(Ispisano("nestao"));
+	}
+
+	[Fact]
+	public void IksOksEkraniIDostignuce()
+	{
+		PosleTutorijala();
+		K("send Glavni PodesiDugmice");
+		Scena(8);
+		Assert.True(Aktivan("IgraEkran") && Aktivan("Manager"));
+		K("tap Stats");
+		Assert.True(Aktivan("StatsEkran") && !Aktivan("IgraEkran"));
+		K("tap Themes");
+		Assert.True(Aktivan("ThemesEkran"));
+		Assert.Equal(1, PlayerPrefs.GetInt("brojTicTac"));
+		PlayerPrefs.SetInt("brojTicTac", 48);
+		Ponovo();
+		Scena(8);
+		Assert.DoesNotContain("ACHIEVEMENT_ID_1", GooglePlayGames.PlayGamesPlatform.Instance.Dostignuca.Keys);
+		Scena(8);
+		Assert.Equal(100, GooglePlayGames.PlayGamesPlatform.Instance.Dostignuca["ACHIEVEMENT_ID_1"]);
+		K("key Escape", "wait 0.1");
+		Assert.Equal(1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void PlayGamesPrijavaIRezultati()
+	{
+		PosleTutorijala();
+		K("send Komunikacija SkorZaFlappy 7");
+		Assert.Empty(GooglePlayGames.PlayGamesPlatform.Instance.Rezultati);
+		K("tap DugmeSettings", "tap SignInGoogle");
+		Assert.True(PlayerPrefs.HasKey("LogovanSaGoogle"));
+		foreach (string m in new[] { "SkorZaFlappy", "SkorZaFoodDrop", "WatchOutScore", "ScorezaCatSpikes", "ScorezaJump", "SkorZaMastermind" }) K("send Komunikacija " + m + " 7");
+		Assert.Equal(6, GooglePlayGames.PlayGamesPlatform.Instance.Rezultati.Count);
+		K("send Komunikacija SkorZaFlappy 3");
+		Assert.Equal(7, GooglePlayGames.PlayGamesPlatform.Instance.Rezultati["LEADERBOARD_ID_1"]);
+		Ponovo();
+		K("wait 0.1");
+		Assert.True(Social.localUser.authenticated);
+		K("tap OKDugme", "wait 2", "tap DugmeSettings", "tap SignOutGoogle");
+		Assert.False(Social.localUser.authenticated);
+		Assert.False(PlayerPrefs.HasKey("LogovanSaGoogle"));
+		Ponovo();
+		K("wait 0.1");
+		Assert.False(Social.localUser.authenticated);
+		K("send GooglePlay ShowLeaderBoard 2");
+		Assert.True(Social.localUser.authenticated);
+		Assert.True(Ispisano("Play Games: leaderboard LEADERBOARD_ID_3"));
+	}
+
+	[Fact]
+	public void SnimakEkranaIJednaInstanca()
+	{
+		Start();
+		string folder = System.IO.Path.Combine(Application.dataPath, "..", "Screen");
+		int pre = System.IO.Directory.Exists(folder) ? System.IO.Directory.GetFiles(folder).Length : 0;
+		K("wait 1.1", "key S");
+		Assert.Equal(pre + 1, System.IO.Directory.GetFiles(folder).Length);
+		K("tap OKDugme", "wait 2");
+		Assert.Single(Engine.Objekti, g => g.GetComponent<ScreenShot>() != null);
+	}
+}
