@@ -189,6 +189,11 @@ public static class Scene
 		si.Muve = muve;
 		si.OblacicGladnaMacka = oblak;
 
+		// room edges pinned to the screen
+		D<zalepiLevo>(O("IvicaLevo", null, -1, 0)).GlavnaKamera = Glavna;
+		D<zalepiDesno>(O("IvicaDesno", null, 1, 0)).GlavnaKameran = Glavna;
+		D<LevoNew>(O("IvicaLevoHud", hud, -1, -4)).HudKamera = Hud;
+
 		// managers
 		// the gauges' back key runs before the main screen's, so leaving a screen does not quit
 		GameObject dugmici = O("Dugmici", hud, 0, 0);
@@ -324,7 +329,7 @@ public static class Scene
 		ParticleSystem voda = D<ParticleSystem>(kup.vodaTus);
 		voda.emissionRate = 50;
 		voda.sudara = true;
-		K("Slavina", ge.SobePozadine[4].transform, -2, 3, -2, 0.6f, 0.6f);
+		K("Slavina", ge.SobePozadine[4].transform, -1, 3.6f, -2, 0.6f, 0.6f);
 		GameObject pena = O("Pena");
 		pena.tag = "penatag";
 		pena.AddComponent<BoxCollider>().size = new Vector3(0.3f, 0.3f, 0.3f);
@@ -345,6 +350,7 @@ public static class Scene
 		K("DugggmePesmaAktivna", mz, 1.6f, 4.5f);
 		for (int i = 0; i < 6; i++) K("DugmePesma" + (i + 1), mz, 1.9f, 3.7f - i * 0.7f, 0, 1.2f, 0.6f);
 		ge.ImePesme = T("ImePesme", mz, 0, 4.5f);
+		D<textLayers>(ge.ImePesme.gameObject).sortingID = "Meni";
 		ge.StrelicaPadajuci = O("StrelicaPadajuci", mz, 1.6f, 4.5f).transform;
 		ge.PadajuciAnim = D<Animator>(O("Padajuci", mz));
 		GameObject pesme = O("Pesme");

@@ -262,3 +262,63 @@ public class MiniScenaTests : Igra
 		Assert.Single(Engine.Objekti, g => g.GetComponent<ScreenShot>() != null);
 	}
 }
+
+public class DeloviTests : Igra
+{
+	[Fact]
+	public void MaliDeloviRadeSvojPosao()
+	{
+		PosleTutorijala();
+		Assert.Equal(-2.8125f, GameObject.Find("IvicaLevo").transform.position.x, 3);
+		Assert.Equal(2.8125f, GameObject.Find("IvicaDesno").transform.position.x, 3);
+		Assert.Equal(100 - 2.8125f, GameObject.Find("IvicaLevoHud").transform.position.x, 3);
+		Assert.Equal(100 + 2.8125f, GameObject.Find("KovcegDuggme").transform.position.x, 3);
+		K("tap PlayMusicDugme", "wait 0.6");
+		Assert.Equal("Meni", GameObject.Find("ImePesme").GetComponent<Renderer>().sortingLayerName);
+		K("key Escape", "wait 3", "tap PoklonDugme", "wait 0.1", "tap PoklonceCol", "wait 0.1");
+		GameObject poklon = Engine.Objekti.First(g => g.activeInHierarchy && g.GetComponent<Pokloni>() != null);
+		Assert.Single(poklon.transform.Stablo().Skip(1), t => t.gameObject.activeSelf);
+		K("wait 3.1");
+		Assert.False(poklon.activeSelf);
+
+		// the hunger cloud hides both lights, then restores the one that was on
+		GameObject.Find("KontrolaMacke").GetComponent<KontrolaMacke>().OblacicGladnaMacka.SetActive(true);
+		Assert.False(Aktivan("SijalicaOn") || Aktivan("SijalicaOff"));
+		K("wait 2.1");
+		Assert.True(Aktivan("SijalicaOn"));
+
+		// potion stars fade out; bubbles and splashes are removed after their time
+		GameObject.Find("Glavni").GetComponent<glavniEkran>().zvezdicePotion.SetActive(true);
+		K("wait 2");
+		Assert.False(Aktivan("ZvezdicePotion"));
+		K("tap DugmeKupatilo", "wait 1", "hold Slavina 0.2", "drag Sundjer StomakKol", "drag Tus GlavaKol");
+		Assert.True(Ispisano("Zavrsio Tusiranje"));
+		K("drag Sundjer StomakKol", "hold Tus 0.1", "drag Tus GlavaKol");
+		Assert.Contains(Engine.Objekti, g => g.name == "Prskanje(Clone)");
+		K("wait 1.1");
+		Assert.DoesNotContain(Engine.Objekti, g => g.name == "Prskanje(Clone)" || g.name == "Mehurici(Clone)");
+
+		// ZZZ blocks clicks on the cat
+		K("tap DugmeSpavacaSoba", "wait 1", "tap DugmeSpavanje", "wait 2.5", "key Escape");
+		Assert.True(Aktivan("SpavanjeZZZ"));
+		int anim = Macka();
+		K("wait 3", "tap GlavaKol", "wait 0.1");
+		Assert.Equal(anim, Macka());
+	}
+
+	[Fact]
+	public void ZvuciIgricePustajuJedanPoJedan()
+	{
+		PosleTutorijala();
+		Application.LoadLevel(2);
+		K("wait 0.1", "send ZvuciIgrice PustiZvuk 1", "send ZvuciIgrice PustiZvuk 2");
+		AudioSource[] z = GameObject.Find("ZvuciIgrice").GetComponents<AudioSource>();
+		Assert.Equal(new[] { false, false, true, false }, z.Select(a => a.isPlaying));
+		K("send ZvuciIgrice PustiLoop 3", "wait 3");
+		Assert.True(z[3].isPlaying);
+		K("send ZvuciIgrice ZaustaviSveLoopove");
+		Assert.DoesNotContain(z, a => a.isPlaying);
+		K("tap Quit", "wait 0.1");
+		Assert.NotNull(GameObject.Find("ZvuciIgrice"));
+	}
+}
