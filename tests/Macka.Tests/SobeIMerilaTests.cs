@@ -42,7 +42,8 @@ public class SobeIMerilaTests : Igra
 		K("wait 21");
 		Assert.Equal(43, PlayerPrefs.GetInt("EnergijaSobaIgra"));
 		Assert.Equal("43%", GameObject.Find("EnergijaSobaIgra").GetComponent<TextMesh>().text);
-		Assert.True(Aktivan("IkonicaSobaIgraLose"));
+		Assert.True(Aktivan("IkonicaSobaIgraLose") && !Aktivan("IkonicaSobaIgraDobro"));
+		Assert.Equal(0.57f, GameObject.Find("Dugmici").GetComponent<KontrolaEnergija>().sobaZaIgruCutof.GetFloat("_Cutoff"), 3);
 		K("tap DugmeKuhinja", "wait 1");
 		int hrana = PlayerPrefs.GetInt("EnergijaKuhinja");
 		K("wait 21");
