@@ -50,7 +50,8 @@ public class MackaTests : Igra
 		Assert.False(Aktivan(hrane[0]));
 		Assert.Equal(40, Macka());
 		K("wait 6");
-		Assert.True(PlayerPrefs.GetInt("EnergijaKuhinja") > 55);
+		// a portion ends one point past the next multiple of 15
+		Assert.Equal(61, PlayerPrefs.GetInt("EnergijaKuhinja"));
 		Assert.Contains(GameObject.Find("SlotPrviSlot").transform.Stablo(), t => t.gameObject.activeSelf && t.name.StartsWith("HranaPrviSlot"));
 		GameObject.Find(Hrana("DrugiSlot")).SetActive(false);
 		GameObject.Find("SlotDrugiSlot").transform.GetChild(16).gameObject.SetActive(true);
@@ -98,7 +99,8 @@ public class NegaTests : Igra
 		Assert.Equal(17, Macka());
 		Assert.False(KontrolaMacke.TraziDaSeKupa);
 		K("wait 4");
-		Assert.True(PlayerPrefs.GetInt("EnergijaKupatilo") > 40);
+		// the bath covers half the gap to 100 measured on entering
+		Assert.Equal(70, PlayerPrefs.GetInt("EnergijaKupatilo"));
 		Assert.False(Aktivan("Muve"));
 	}
 
