@@ -140,9 +140,12 @@ namespace UnityEngine
 			get { return roditelj; }
 			set
 			{
+				// the world position stays, as with Unity's parent setter
+				Vector3 svet = position;
 				roditelj?.deca.Remove(this);
 				roditelj = value;
 				value?.deca.Add(this);
+				position = svet;
 			}
 		}
 		public Transform root { get { return roditelj == null ? this : roditelj.root; } }
