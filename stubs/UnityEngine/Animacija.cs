@@ -53,8 +53,6 @@ namespace UnityEngine
 
 		public void DodajKlip(string ime, AnimationClip klip) { Stanja[ime] = new AnimationState { clip = klip }; }
 		public AnimationState this[string ime] { get { return Stanja.TryGetValue(ime, out AnimationState s) ? s : null; } }
-		public bool isPlaying { get { return Stanja.Values.Any(s => s.igra); } }
-		public bool IsPlaying(string ime) { return this[ime]?.igra == true; }
 
 		public bool Play(string ime)
 		{
@@ -67,7 +65,6 @@ namespace UnityEngine
 			return true;
 		}
 		public void Stop(string ime) { if (this[ime] != null) Zaustavi(this[ime]); }
-		public void Stop() { foreach (AnimationState s in Stanja.Values) Zaustavi(s); }
 
 		void Zaustavi(AnimationState s)
 		{

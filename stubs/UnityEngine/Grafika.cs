@@ -139,7 +139,6 @@ namespace UnityEngine
 	{
 		public string text = "";
 		public Font font;
-		public Color color = Color.white;
 	}
 
 	public class ParticleSystem : Component

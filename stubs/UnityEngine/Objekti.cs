@@ -26,7 +26,6 @@ namespace UnityEngine
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name; }
 
-		public static Object Instantiate(Object original) { return Engine.Kloniraj(original); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			Object o = Engine.Kloniraj(original, position, rotation);
@@ -100,14 +99,6 @@ namespace UnityEngine
 
 		public static GameObject Find(string ime)
 		{
-			if (ime.Contains("/"))
-			{
-				string[] delovi = ime.Trim('/').Split('/');
-				GameObject g = Find(delovi[0]);
-				for (int i = 1; g != null && i < delovi.Length; i++)
-					g = g.transform.deca.Select(t => t.gameObject).FirstOrDefault(d => d.name == delovi[i] && d.activeInHierarchy);
-				return g;
-			}
 			return Engine.objekti.FirstOrDefault(g => g.name == ime && g.activeInHierarchy);
 		}
 		public static GameObject[] FindGameObjectsWithTag(string tag)
@@ -157,7 +148,6 @@ namespace UnityEngine
 			get { return roditelj == null ? localPosition : roditelj.position + localPosition; }
 			set { localPosition = roditelj == null ? value : value - roditelj.position; }
 		}
-		public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
 		public void Translate(Vector3 pomeraj) { position = position + pomeraj; }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 	}

@@ -71,7 +71,6 @@ namespace UnityEngine
 	{
 		public static List<string> Linije = new List<string>();
 		public static void Log(object poruka) { Pisi(Convert.ToString(poruka, CultureInfo.InvariantCulture)); }
-		public static void LogWarning(object poruka) { Pisi("Warning: " + poruka); }
 		public static void LogError(object poruka) { Pisi("Error: " + poruka); }
 		public static void Pisi(string linija)
 		{

@@ -50,7 +50,6 @@ namespace UnityEngine
 		float Proteklo { get { return Time.realtimeSinceStartup - pocetak; } }
 		public void Play() { igra = true; pocetak = Time.realtimeSinceStartup; }
 		public void Stop() { igra = false; }
-		public float time { get { return isPlaying ? Proteklo * Math.Abs(pitch) % Math.Max(0.001f, clip.length) : 0; } }
 		public bool isPlaying
 		{
 			get { return igra && clip != null && (loop || Proteklo < clip.length / Math.Max(0.01f, Math.Abs(pitch))); }
@@ -87,8 +86,6 @@ namespace UnityEngine
 		static float? zvukPocetak;
 		static AudioClip snimak;
 		static float snimakPocetak;
-
-		public static string[] devices { get { return new[] { "Mikrofon" }; } }
 
 		// The start's `mic FILE`: what the microphone hears next, from the moment recording starts.
 		public static void Cuje(string wav)
