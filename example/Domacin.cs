@@ -33,8 +33,11 @@ public class Domacin
 		if (d.Length == 0 || d[0].StartsWith("#")) return;
 		switch (d[0])
 		{
-			case "tap": Pritisak(Tacka(d[1]), Tacka(d[1]), 0); break;
-			case "hold": Pritisak(Tacka(d[1]), Tacka(d[1]), Sekunde(d[2])); break;
+			case "tap":
+			case "hold":
+				Vector3 t = Tacka(d[1]);
+				Pritisak(t, t, d[0] == "tap" ? 0 : Sekunde(d[2]));
+				break;
 			case "drag": Pritisak(Tacka(d[1]), Tacka(d[2]), 15); break;
 			case "swipe":
 				Vector3 p = Tacka(d[1]);

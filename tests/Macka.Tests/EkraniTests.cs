@@ -61,10 +61,14 @@ public class EkraniTests : Igra
 		K("tap DugmeKuhinja", "wait 0.5");
 		Assert.True(Aktivan("DugmeInApp"));
 		K("tap DugmeInApp", "wait 0.5");
-		Assert.True(Aktivan("DugmeInApp") && Aktivan("KovcegDuggme") == false);
+		Assert.Contains("KupiInapp(sadas)", Aktivnost.Instanca.Pozivi);
+		Assert.True(Aktivan("DugmeInApp") && !PlayerPrefs.HasKey("KupljenInApp"));
+		K("tap DugmeSobaIgra");
 		Aktivnost.Instanca.KupovinaUspela();
 		K("wait 0.1");
 		Assert.True(PlayerPrefs.HasKey("KupljenInApp"));
+		Assert.False(Aktivan("KovcegDuggme"));
+		K("tap DugmeKuhinja", "wait 0.5");
 		Assert.False(Aktivan("DugmeInApp"));
 	}
 
