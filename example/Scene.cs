@@ -1,7 +1,6 @@
 // The start's scene builders: they do what the Unity player does when it loads a scene (the
 // named objects, their components and wired fields, cameras, colliders, prefabs, clips and
 // sounds). No game logic lives here.
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -106,7 +105,7 @@ public static class Scene
 		return Enumerable.Range(0, n).Select(i => T(ime + i, r, x, y - i * 0.2f)).ToArray();
 	}
 
-	// The Play Games object kept from the intro; a mini-game scene started on its own gets one too.
+	// Each of the two scenes has the screenshot key; only the first one survives scene loads.
 	static void ScreenShotObjekat() { D<ScreenShot>(O("ScreenShot")); }
 
 	// ---- 0: intro ------------------------------------------------------------------------------
@@ -194,8 +193,7 @@ public static class Scene
 		D<zalepiDesno>(O("IvicaDesno", null, 1, 0)).GlavnaKameran = Glavna;
 		D<LevoNew>(O("IvicaLevoHud", hud, -1, -4)).HudKamera = Hud;
 
-		// managers
-		// the gauges' back key runs before the main screen's, so leaving a screen does not quit
+		// managers; the gauges' back key runs before the main screen's, so leaving a screen does not quit
 		GameObject dugmici = O("Dugmici", hud, 0, 0);
 		KontrolaEnergija ke = D<KontrolaEnergija>(dugmici);
 		GameObject gl = O("Glavni");
@@ -234,8 +232,8 @@ public static class Scene
 		si.KuhinjaDugme = ge.DugmiciDole[2];
 		si.KupatiloDugme = ge.DugmiciDole[3];
 		ge.DugmiciDoleIznad = DoleImena.Select((n, i) => O("Iznad" + n.Substring(5), hud, -2.2f + i * 1.1f, -3.9f)).ToArray();
-		string[] levo = { "DugmeSettings", "MoreGamesDugme", "PlayMusicDugme", "DugmeKlavirSoba", "Levo4", "DugmmeSkipMesto", "Levo6", "Levo7", "Levo8", "Levo9", "Levo10" };
-		ge.DugmiciLevo = levo.Select((n, i) => n.StartsWith("Levo") || n.EndsWith("Mesto") ? O(n, hud, -2.2f, 4.5f - i * 0.8f) : K(n, hud, -2.2f, 4.5f - i * 0.8f)).ToArray();
+		string[] levo = { "DugmeSettings", "MoreGamesDugme", "PlayMusicDugme", "DugmeKlavirSoba", "Levo4", "Levo5", "Levo6", "Levo7", "Levo8", "Levo9", "Levo10" };
+		ge.DugmiciLevo = levo.Select((n, i) => n.StartsWith("Levo") ? O(n, hud, -2.2f, 4.5f - i * 0.8f) : K(n, hud, -2.2f, 4.5f - i * 0.8f)).ToArray();
 		string[] desno = { "Desno0", "Desno1", "DugmmeSnimanje", "Desno3", "DugmmePlay" };
 		ge.DugmiciDesno = desno.Select((n, i) => n.StartsWith("Desno") ? O(n, hud, 2.2f, 2.5f - i * 0.9f) : K(n, hud, 2.2f, 2.5f - i * 0.9f)).ToArray();
 		ge.dugmeSkipTutorijal = K("DugmmeSkip", hud, 1.1f, 4.5f, 0, 0.9f, 0.9f, false);
