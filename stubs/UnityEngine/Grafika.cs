@@ -54,8 +54,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public Transform transform { get { return collider?.transform; } }
-		public float distance;
-		public Vector3 point;
 	}
 
 	public class Collider : Component
@@ -89,7 +87,7 @@ namespace UnityEngine
 				if (d < 0) d = p.z + c.size.z / 2 >= ray.origin.z ? 0 : -1;
 				if (d < 0 || d > maxDistance || d >= najbliza) continue;
 				najbliza = d;
-				hit = new RaycastHit { collider = c, distance = d, point = new Vector3(ray.origin.x, ray.origin.y, ray.origin.z + d) };
+				hit = new RaycastHit { collider = c };
 			}
 			return hit.collider != null;
 		}

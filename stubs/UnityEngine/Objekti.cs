@@ -28,8 +28,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			Object o = Engine.Kloniraj(original, position, rotation);
-			return o;
+			return Engine.Kloniraj(original, position, rotation);
 		}
 		public static void Destroy(Object o, float t = 0) { Engine.Unisti(o, t); }
 		public static void DontDestroyOnLoad(Object o)
