@@ -55,7 +55,8 @@ public class Domacin
 				break;
 			case "send":
 				GameObject g = GameObject.Find(d[1]);
-				if (g == null) Debug.Pisi("No object " + d[1]);
+				if (d[2] == "KupioInApp") Debug.Pisi("Refused: KupioInApp comes only from the store");
+				else if (g == null) Debug.Pisi("No object " + d[1]);
 				else g.SendMessage(d[2], d.Length > 3 ? string.Join(" ", d.Skip(3)) : null);
 				Frejmovi(1);
 				break;

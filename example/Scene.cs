@@ -186,6 +186,8 @@ public static class Scene
 		si.MackaAnimator = anim;
 		si.Udaranje = km;
 		si.Muve = muve;
+		// the mouth's gain, within its [Range(0,10)]: a voice opens the mouth, a high tone leaves it shut
+		si.OtvaranjeUsta = 1;
 		si.OblacicGladnaMacka = oblak;
 
 		// room edges pinned to the screen
@@ -402,7 +404,7 @@ public static class Scene
 		sce.HudCamera = Hud;
 		sce.ObicanFont = Normalan; sce.ObicanFontMaterijal = NormalanMat; sce.taiFont = ThaiFont; sce.taiMaterijal = ThaiMat;
 		TextMesh[] labele = new[] { "Naslov", "Jezik", "Head", "SignIn", "SignOut", "RemoveAds", "MoreGames", "Help", "Share", "Credits", "Rate" }
-			.Select((n, i) => T("Labela" + n, i < 7 ? settings.transform : hud, -2, 4 - i * 0.25f)).ToArray();
+			.Select((n, i) => T("Labela" + n, i < 10 ? settings.transform : hud, -2, 4 - i * 0.25f)).ToArray();
 		ge.xml = sce.JezikSkripta = Lokalizacija<xmlParser>(gl, labele);
 
 		GameObject help = Ekran("HowToPlay");
@@ -416,6 +418,8 @@ public static class Scene
 		sh.HudCamera = Hud;
 		string[] shDugmad = { "1FaceLike", "2FollowUs", "3Share", "4MailUS", "5RateUS", "ContactDuugmmeClose" };
 		for (int i = 0; i < shDugmad.Length; i++) K(shDugmad[i], share.transform, -1.1f + (i % 3) * 1.1f, 2 - (i / 3) * 1.1f);
+		// the rate label sits with the rate button
+		labele[10].transform.parent = share.transform;
 
 		GameObject credits = Ekran("Credits");
 		D<creditsEkran>(credits).HudCamera = Hud;
@@ -525,7 +529,8 @@ public static class Scene
 			{
 				TriggerMali tm = D<TriggerMali>(g);
 				tm.Sprajt = O("Sprajt" + f.Item1, g.transform);
-				tm.Efekat = O("Efekat" + f.Item1, g.transform, 0, 0, 0, false);
+				// the hit effect beside the figure, not under it: the figure hides on the hit
+				tm.Efekat = O("Efekat" + f.Item1, f.Item2, f.Item3, 0, 0, false);
 			}
 			return g;
 		}).ToArray();
@@ -541,10 +546,11 @@ public static class Scene
 
 		GameObject obj = O("Objasnjenje");
 		ObjasnjenjeWatch ow = D<ObjasnjenjeWatch>(obj);
-		ow.Sredina = K("ObjasnjenjeSredina", obj.transform, 0, 0, -3, 6, 8);
-		ow.Levo = K("ObjasnjenjeLevo", obj.transform, 0, 0, -3, 6, 8, false);
-		ow.Desno = K("ObjasnjenjeDesno", obj.transform, 0, 0, -3, 6, 8, false);
-		ow.Tap = K("ObjasnjenjeTap", obj.transform, 0, 0, -3, 6, 8, false);
+		// the tutorial panels lie behind the pause and end screens
+		ow.Sredina = K("ObjasnjenjeSredina", obj.transform, 0, 0, -1, 6, 8);
+		ow.Levo = K("ObjasnjenjeLevo", obj.transform, 0, 0, -1, 6, 8, false);
+		ow.Desno = K("ObjasnjenjeDesno", obj.transform, 0, 0, -1, 6, 8, false);
+		ow.Tap = K("ObjasnjenjeTap", obj.transform, 0, 0, -1, 6, 8, false);
 		ow.Kontrola = ow.kontrola = kon;
 		Lokalizacija<XMLWatchOut>(O("LokalizacijaWatch"), Tekstovi(hud.transform, "TekstWatch", 8, -2, 4));
 	}

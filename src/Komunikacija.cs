@@ -389,7 +389,10 @@ public static bool pozvaneReklame;
 		else{
 			loader.SetActive(true);	
 		}	
-		if(loader.activeSelf) StartCoroutine("UcitajScenu");
+		if(loader.activeSelf)
+		{
+			StartCoroutine("UcitajScenu");
+		}
 	}
 
 	IEnumerator UcitajScenu()

@@ -641,50 +641,57 @@ public class KontrolaEnergija : MonoBehaviour
             // Points are gained only after an outfit combination has been changed.
             if (KontrolaMacke.DaLiJePromenioJednuKombinaciju == true)
             {
-                // This branch has no latch, so it adds one point on every frame while the rounded
-                // timer is a multiple of the step. The number of points gained therefore depends
-                // on the frame rate.
+                // The jednom7 latch lets one point through per window, as jednom2 does for the
+                // play gauge, so the gain does not depend on the frame rate.
                 if (Mathf.RoundToInt(timerSpavacaSoba) % StepenPovecanjaEnergijeSobaDress == 0)
                 {
-
-
-                    energijaSobaDress = energijaSobaDress + 1;
-                    if (energijaSobaDress >= 100)
+                    if (jednom7 == true)
                     {
-                        energijaSobaDress = 100;
+                        jednom7 = false;
 
 
-                    }
-                    if (energijaSobaDress > 49)
-                    {
-                        KontrolaMacke.HoceDaSePreslvlaci = false;
+                        energijaSobaDress = energijaSobaDress + 1;
+                        if (energijaSobaDress >= 100)
+                        {
+                            energijaSobaDress = 100;
 
-                    }
-                    else
-                    {
-                        KontrolaMacke.HoceDaSePreslvlaci = true;
-                    }
-                    if (energijaSpavacaSoba > 99)
-                    {
-                        KontrolaMacke.DaLiHoceDaSpava = false;
-                    }
-                    else
-                    {
-                        KontrolaMacke.DaLiHoceDaSpava = true;
-                    }
-                    if (energijaSobaDress <= 100)
-                    {
-                        float pomocnaCutof = energijaSobaDress;
-                        pomocnaCutof = 1 - (pomocnaCutof / 100);
-                        if (pomocnaCutof <= 0.01) pomocnaCutof = 0.02f;
-                        sobaZaDressCutof.SetFloat("_Cutoff", pomocnaCutof);
-                    }
 
-                    PodesiIkonicuDressUpSoba();
+                        }
+                        if (energijaSobaDress > 49)
+                        {
+                            KontrolaMacke.HoceDaSePreslvlaci = false;
 
-                    energijaSobaDressText.text = energijaSobaDress.ToString() + "%";
+                        }
+                        else
+                        {
+                            KontrolaMacke.HoceDaSePreslvlaci = true;
+                        }
+                        if (energijaSpavacaSoba > 99)
+                        {
+                            KontrolaMacke.DaLiHoceDaSpava = false;
+                        }
+                        else
+                        {
+                            KontrolaMacke.DaLiHoceDaSpava = true;
+                        }
+                        if (energijaSobaDress <= 100)
+                        {
+                            float pomocnaCutof = energijaSobaDress;
+                            pomocnaCutof = 1 - (pomocnaCutof / 100);
+                            if (pomocnaCutof <= 0.01) pomocnaCutof = 0.02f;
+                            sobaZaDressCutof.SetFloat("_Cutoff", pomocnaCutof);
+                        }
 
-                    PlayerPrefs.SetInt("EnergijaSobaDress", energijaSobaDress);
+                        PodesiIkonicuDressUpSoba();
+
+                        energijaSobaDressText.text = energijaSobaDress.ToString() + "%";
+
+                        PlayerPrefs.SetInt("EnergijaSobaDress", energijaSobaDress);
+                    }
+                }
+                else
+                {
+                    jednom7 = true;
                 }
             }
         }
@@ -881,7 +888,7 @@ public class KontrolaEnergija : MonoBehaviour
 
                     PodesiIkonicuKuhinja();
 
-                    energijaKuhinjaText.text = energijaKuhinja.ToString() + "%";
+                    energijaKuhinjaText.text = (int)energijaKuhinja + "%";
 
                     PlayerPrefs.SetInt("EnergijaKuhinja", (int)energijaKuhinja);
                 }
@@ -915,10 +922,9 @@ public class KontrolaEnergija : MonoBehaviour
                     {
 
                         KontrolaMacke.DaLiJeOkupana = false;
-                        // After a bath at 70, staraEnergija becomes 140 and pomKupatilo becomes
-                        // 30. The end threshold is then 155, which the 100 clamp below never
-                        // reaches, so the bath then finishes at 100 instead.
-                        staraEnergija = energijaKupatilo * 2;
+                        // The next bath measures its half-gap from here: after a bath at 70 it
+                        // ends at 85.
+                        staraEnergija = energijaKupatilo;
                         pomKupatilo = 100 - energijaKupatilo;
 
 
@@ -1105,9 +1111,7 @@ public class KontrolaEnergija : MonoBehaviour
             KontrolaMacke.GladnaMacka = true;
         }
 
-        // At startup the count uses 114 and adds 1. For example, at 40 this gives (74 / 15) + 1,
-        // which is 5 after truncation, so it is one more than the in-game formula gives.
-        KontrolaMacke.kolikoDaJede = (int)((114 - energijaKuhinja) / 15 + 1);
+        KontrolaMacke.kolikoDaJede = (int)((114.5f - energijaKuhinja) / 15);
         float pomocnaCutof = energijaKuhinja;
         pomocnaCutof = 1 - (pomocnaCutof / 100);
         if (pomocnaCutof <= 0.01) pomocnaCutof = 0.02f;
@@ -1287,6 +1291,7 @@ public class KontrolaEnergija : MonoBehaviour
         else if (KontrolaMacke.PoceoDaIgraMiniIgricu == true)
         {
             KontrolaMacke.PoceoDaIgraMiniIgricu = false;
+            KontrolaMacke.UsaoUMiniIgricu = false;
             
             energijaSobaIgra = energijaSobaIgra + 100;
             if (energijaSobaIgra <= 0) energijaSobaIgra = 0;

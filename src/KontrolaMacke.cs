@@ -225,7 +225,7 @@ public class KontrolaMacke : MonoBehaviour
 					
 					{
 
-                     
+						if(mozeanimacija==true){
 						if (rez1 == "NogaKol")
 						{
 							PustiAnimaciju (30);
@@ -258,7 +258,7 @@ public class KontrolaMacke : MonoBehaviour
 							PustiAnimaciju (1);
 							StartCoroutine (AnimacijaStomakZbogPreklapanja (rand1));
 							PoceoStomak = false;
-						}
+						}}
 					} else
 					{
 						if (!rez1.Contains ("Dugme") && rez1 != string.Empty && !rez1.Contains ("pod") && !rez1.Contains ("Tus") && !rez1.Contains ("Sundjer"))
@@ -524,8 +524,8 @@ public class KontrolaMacke : MonoBehaviour
 	{
 		
 		// On the third hit or slap, the cat reacts angrily instead. mozeanimacija stays false
-		// until LJutiSe has run for 1.3 s, so taps on the head, belly and empty space are ignored
-		// meanwhile.
+		// until LJutiSe has run for 1.3 s, so taps on the head, legs, arms, belly and empty space
+		// are ignored meanwhile.
 		if (udaranjeBrojac == 3 && drziPristisnuto==false)
 		{
 			
@@ -856,8 +856,8 @@ public class KontrolaMacke : MonoBehaviour
 				}
 			}
 		}
-		// Clicks are re-enabled only when the OstavljenDaSpava preference holds "ne".
-		if(PlayerPrefs.GetString("OstavljenDaSpava")=="ne"){
+		// Clicks are re-enabled only while the cat is awake.
+		if(!DaliSpava){
 			
 		mozeanimacija=true;
 		}

@@ -1063,6 +1063,7 @@ public class glavniEkran : MonoBehaviour
 		SijalicaOnOFF[1].SetActive(value: false);
 		Debug.Log("Palim sobu " + sobiche);
 		trenutnaSoba = sobiche;
+		KontrolaMacke.klavirSoba = sobiche == 7;
 		// Before the "tutorijal" key exists, the tutorial decides which buttons show. Once
 		// ProveriTutorijal has set krajTutorijala, the next room change saves the key and ends the
 		// tutorial.
@@ -1701,6 +1702,7 @@ public class glavniEkran : MonoBehaviour
 		StrelicaPadajuci.localScale = new Vector3(2f, 2f, 2f);
 		MeniCarolsGore = true;
 		trenutnaPesma = -1;
+		kojaAnimPesme = false;
 		PustiPesmu(1, "prviput");
 		StartCoroutine("IGRAJMO");
 	}
@@ -1718,6 +1720,7 @@ public class glavniEkran : MonoBehaviour
 		anim = ((randPesme != 1) ? 101 : 100);
 		MackaAnim.SetInteger("MackaAnimacija", 1);
 		yield return new WaitForSeconds(0.05f);
+		SkriptaMacka.StopCoroutine("Cekaj");
 		MackaAnim.SetInteger("MackaAnimacija", anim);
 	}
 

@@ -79,7 +79,6 @@ public class settingsCeoEkran : MonoBehaviour {
 
     void OnEnable()
     {
-        // The index falls back to its current value when "brojJezika" was never saved.
         BrojJezik = PlayerPrefs.GetInt("brojJezika", BrojJezik);
         int pom = 0;
         string pomIme = PlayerPrefs.GetString("jezik");
@@ -97,6 +96,7 @@ public class settingsCeoEkran : MonoBehaviour {
                   IkoniceJezici[i].SetActive(false);
               }	 
         }
+        BrojJezik = pom;
 
         // Index 17 needs its own font and material to render. Every other language uses the
         // regular pair.

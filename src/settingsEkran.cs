@@ -11,7 +11,8 @@ public class settingsEkran : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Raises the settings flag only while this screen is active.
+    /// Raises the settings flag only while this screen is active, and shows the sign in or sign
+    /// out button for the current Play Games state.
     /// </summary>
     void OnEnable()
     {

@@ -43,7 +43,7 @@ public class slotHranaRandom : MonoBehaviour {
 			}
 			else if(kojaHrana==17)
 			{
-				kojaHrana=16;
+				kojaHrana=0;
 			}		
 		}
 		if(HranaPrva==slotHranaRandom2.HranaTreca)
@@ -56,7 +56,7 @@ public class slotHranaRandom : MonoBehaviour {
 			}
 			else if(kojaHrana==17)
 			{
-				kojaHrana=16;
+				kojaHrana=0;
 			}		
 		}
 

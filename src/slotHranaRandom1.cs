@@ -32,13 +32,13 @@ public class slotHranaRandom1 : MonoBehaviour {
 		yield return new WaitForSeconds (0.1f);
 
 		if (HranaDruga == slotHranaRandom2.HranaTreca) {
-			// Bumps to a neighbouring item so both slots differ; 16 becomes 17 and is clamped back
-			// to 16.
+			// Bumps to a neighbouring item so both slots differ; past the last item (16) it wraps
+			// to 0.
 			kojaHrana = HranaDruga + 1;
 			if (kojaHrana == 1)
 				kojaHrana = 2;
 			else if (kojaHrana == 17)
-				kojaHrana = 16;
+				kojaHrana = 0;
 			Debug.Log (" ^^^^^^^ ISTE SU DRUGA I TRECA I NOVA JE ^^^^^^^ " + kojaHrana);
 
 		}

@@ -1,7 +1,8 @@
 // Stand-in for the Android side the scripts run in: AndroidJavaClass/AndroidJavaObject and the
 // game's activity. Every Call is printed; answers go back on the next frame as messages to named
 // objects, the way the activity's UnitySendMessage does. The ads play to their end; billing
-// answers unpaid, and only a test's own call (KupovinaUspela) makes it answer KupioInApp.
+// answers unpaid, and only a test's own call (KupovinaUspela) makes it answer KupioInApp: the
+// start refuses to send that message.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,7 +41,7 @@ namespace UnityEngine
 			switch (metod)
 			{
 				case "ProveriNet": Posalji("Komunikacija", "ProverioNet", ImaNet ? "ima" : "nema"); break;
-				case "ProveraVideoReklama": Posalji("Komunikacija", "ProverioVideoReklame", "ima"); break;
+				case "ProveraVideoReklama": Posalji("Komunikacija", "ProverioVideoReklame", ImaNet ? "ima" : "nema"); break;
 				case "PustiVideoReklame":
 					Posalji("Komunikacija", "UgasiZvukZaVideoReklame", "");
 					Posalji("Komunikacija", "OdgledaoVideoReklame", "");

@@ -23,9 +23,7 @@ namespace UnityEngine
 		public void SetInteger(string ime, int v) { Vrednosti[ime] = v; }
 		public void SetInteger(int id, int v) { SetInteger(Ime(id), v); }
 		public void SetFloat(string ime, float v) { Vrednosti[ime] = v; }
-		public void SetFloat(int id, float v) { SetFloat(Ime(id), v); }
 		public void SetBool(string ime, bool value) { Vrednosti[ime] = value; }
-		public void SetBool(int id, bool v) { SetBool(Ime(id), v); }
 		public int GetInteger(string ime) { return Vrednosti.TryGetValue(ime, out object v) ? (int)v : 0; }
 		public float GetFloat(string ime) { return Vrednosti.TryGetValue(ime, out object v) ? (float)v : 0; }
 		public bool GetBool(string ime) { return Vrednosti.TryGetValue(ime, out object v) && (bool)v; }

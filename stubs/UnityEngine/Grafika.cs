@@ -114,7 +114,6 @@ namespace UnityEngine
 		public Material material = new Material();
 		public string sortingLayerName = "Default";
 		public int sortingOrder;
-		public bool enabled = true;
 		public Vector3 velicina = Vector3.one;
 		internal bool vidljiv;
 		internal override void PosleKloniranja() { material = new Material(material); vidljiv = false; }

@@ -47,7 +47,6 @@ namespace UnityEngine
 		internal List<Component> komponente = new List<Component>();
 		public Transform transform;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string ime)
 		{
 			name = ime;
@@ -110,7 +109,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public new string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 		public void SendMessage(string metod, object arg = null) { gameObject.SendMessage(metod, arg); }

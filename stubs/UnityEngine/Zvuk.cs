@@ -54,11 +54,11 @@ namespace UnityEngine
 		{
 			get { return igra && clip != null && (loop || Proteklo < clip.length / Math.Max(0.01f, Math.Abs(pitch))); }
 		}
-		// The sample this source is playing now, or 0.
+		// The clip's sample this source plays pomak samples of the listener's output from now, or 0.
 		internal float Uzorak(int pomak)
 		{
 			if (!isPlaying || clip.podaci == null) return 0;
-			int i = (int)(Proteklo * pitch * clip.frequency) + pomak;
+			long i = (long)Math.Floor(((double)Proteklo * AudioListener.Frekvencija + pomak) * pitch * clip.frequency / AudioListener.Frekvencija);
 			return i >= 0 && i < clip.samples ? clip.podaci[i * clip.channels] * volume : 0;
 		}
 	}
@@ -66,6 +66,8 @@ namespace UnityEngine
 	public static class AudioListener
 	{
 		public static float volume = 1;
+		// The output rate the listener mixes at.
+		internal const int Frekvencija = 48000;
 
 		public static void GetSpectrumData(float[] samples, int channel, FFTWindow window)
 		{
@@ -120,11 +122,12 @@ namespace UnityEngine
 			{
 				if (c != snimak) return popunjeno;
 				int poz = Math.Min(c.samples, (int)((Time.realtimeSinceStartup - snimakPocetak) * c.frequency));
+				// where the sound stood when this recording started, in the sound's samples
+				long od = zvukPocetak.HasValue ? (long)Math.Round((snimakPocetak - zvukPocetak.Value) * (double)zvukFrekvencija) : 0;
 				for (int i = popunjeno; i < poz; i++)
 				{
-					float t = snimakPocetak + (float)i / c.frequency - (zvukPocetak ?? float.MaxValue);
-					int j = (int)(t * zvukFrekvencija);
-					c.podaci[i] = zvuk != null && t >= 0 && j < zvuk.Length ? zvuk[j] : 0;
+					long j = od + (long)i * zvukFrekvencija / c.frequency;
+					c.podaci[i] = zvuk != null && zvukPocetak.HasValue && j < zvuk.Length ? zvuk[j] : 0;
 				}
 				return popunjeno = Math.Max(popunjeno, poz);
 			};
