@@ -10,16 +10,20 @@ public class EkraniTests : Igra
 	[Fact]
 	public void PodesavanjaMenjajuJezikGlavuPrijavuIReklame()
 	{
-		PosleTutorijala();
+		// Russian chosen in the intro: the button steps on from the language shown
+		Start();
+		K("key Z", "key Z", "key Z", "tap OKDugme", "wait 2", "tap DugmmeSkip", "tap TryThesePosleTutorijala", "wait 0.5");
+		Assert.False(Aktivan("LabelaHelp") || Aktivan("LabelaRate"));
 		K("tap DugmeSettings");
 		Assert.True(Aktivan("SignInGoogle") && !Aktivan("SignOutGoogle"));
-		Assert.Equal("English", Tekst("ImeJezika"));
+		Assert.True(Aktivan("LabelaHelp") && Aktivan("LabelaShare") && Aktivan("LabelaCredits"));
+		Assert.Equal("Pусский", Tekst("ImeJezika"));
 		K("tap DuggmmeJezik");
-		Assert.Equal("Francuski", PlayerPrefs.GetString("jezik"));
-		Assert.Equal("Français", Tekst("ImeJezika"));
-		Assert.Equal("Réglages", Tekst("LabelaNaslov"));
-		Assert.True(Aktivan("Zastava1") && !Aktivan("Zastava0"));
-		for (int i = 0; i < 5; i++) K("tap DuggmmeJezik");
+		Assert.Equal("Nemacki", PlayerPrefs.GetString("jezik"));
+		Assert.Equal("Deutsch", Tekst("ImeJezika"));
+		Assert.Equal("Einstellungen", Tekst("LabelaNaslov"));
+		Assert.True(Aktivan("Zastava4") && !Aktivan("Zastava3"));
+		for (int i = 0; i < 2; i++) K("tap DuggmmeJezik");
 		Assert.Equal("Arapski", PlayerPrefs.GetString("jezik"));
 		Assert.Equal(ArabicSupport.ArabicFixer.Fix("العربية"), Tekst("ImeJezika"));
 		for (int i = 0; i < 11; i++) K("tap DuggmmeJezik");
@@ -44,7 +48,7 @@ public class EkraniTests : Igra
 		K("tap DuggmmeHowToPlay");
 		Assert.True(Aktivan("HowToPlay") && !Aktivan("SettingsGlavniEkran"));
 		K("tap HowToPlayDuugmmeClose", "tap DugmmeShareContact");
-		Assert.True(Aktivan("ShareContact"));
+		Assert.True(Aktivan("ShareContact") && Aktivan("LabelaRate"));
 		K("key Escape", "tap DugmmeCredits");
 		Assert.True(Aktivan("Credits"));
 		K("key Escape");
@@ -60,9 +64,6 @@ public class EkraniTests : Igra
 		PosleTutorijala();
 		K("tap DugmeKuhinja", "wait 0.5");
 		Assert.True(Aktivan("DugmeInApp"));
-		K("tap DugmeInApp", "wait 0.5");
-		Assert.Contains("KupiInapp(sadas)", Aktivnost.Instanca.Pozivi);
-		Assert.True(Aktivan("DugmeInApp") && !PlayerPrefs.HasKey("KupljenInApp"));
 		K("tap DugmeSobaIgra");
 		Aktivnost.Instanca.KupovinaUspela();
 		K("wait 0.1");

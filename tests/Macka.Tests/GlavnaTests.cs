@@ -56,6 +56,13 @@ public class SobeTests : Igra
 		Assert.True(Aktivan("KlavirSoba"));
 		K("tap DugmeBackSviranje", "wait 0.5");
 		Assert.True(Aktivan("SpavanjeRoom"));
+		// back leaves the piano room opened either way, without quitting
+		K("tap DugmeKlavirSoba", "wait 0.5", "key Escape");
+		Assert.True(Aktivan("SpavanjeRoom") && !Application.Zavrsen);
+		K("tap DugmeSettings", "tap DuggmmeHowToPlay", "tap PlayPiano");
+		Assert.True(Aktivan("KlavirSoba"));
+		K("key Escape");
+		Assert.True(Aktivan("SpavanjeRoom") && !Application.Zavrsen);
 		K("tap DugmeSettings");
 		Assert.True(Aktivan("SettingsGlavniEkran"));
 		K("key Escape");
@@ -101,6 +108,12 @@ public class SobeTests : Igra
 		K("hold StomakKol 4");
 		Assert.Equal(19, Macka());
 		Assert.True(PlayerPrefs.GetInt("EnergijaSobaIgra") > igra);
+		// a launch with the cat left asleep: once woken, taps work again after the play animation
+		PlayerPrefs.SetString("OstavljenDaSpava", "da");
+		PlayerPrefs.SetInt("EnergijaSpavacaSoba", 50);
+		Ponovo();
+		K("wait 2", "tap DugmeSpavanje", "tap DugmeSobaIgra", "wait 3", "tap IgraDugme", "wait 3", "tap NogaKol", "wait 0.1");
+		Assert.Equal(30, Macka());
 		PlayerPrefs.SetInt("EnergijaKuhinja", 5);
 		Ponovo();
 		K("wait 5", "tap NogaKol", "wait 0.1");

@@ -6,14 +6,23 @@ using Xunit;
 
 public class MackaTests : Igra
 {
-	// A second of a 220 Hz tone after a short silence, as a spoken phrase would sound.
-	static string Govor()
+	// A second of a tone after a short silence: at 220 Hz as a spoken phrase would sound.
+	static string Govor(int hz = 220)
 	{
-		string putanja = Path.Combine(Path.GetTempPath(), "macka-govor.wav");
+		string putanja = Path.Combine(Path.GetTempPath(), "macka-govor" + hz + ".wav");
 		using (WaveFileWriter w = new WaveFileWriter(putanja, new WaveFormat(16000, 16, 1)))
 			for (int i = 0; i < 32000; i++)
-				w.WriteSample(i > 3200 && i < 19200 ? 0.5f * (float)System.Math.Sin(2 * System.Math.PI * 220 * i / 16000) : 0);
+				w.WriteSample(i > 3200 && i < 19200 ? 0.5f * (float)System.Math.Sin(2 * System.Math.PI * hz * i / 16000) : 0);
 		return putanja;
+	}
+
+	// Random.Range's source giving these values in turn.
+	class Redom : System.Random
+	{
+		readonly int[] vrednosti;
+		int i;
+		public Redom(params int[] vrednosti) { this.vrednosti = vrednosti; }
+		public override int Next(int min, int max) { return vrednosti[i++ % vrednosti.Length]; }
 	}
 
 	static string Hrana(string slot) { return GameObject.Find("Slot" + slot).transform.Stablo().Skip(1).First(t => t.gameObject.activeSelf && t.name.StartsWith("Hrana")).name; }
@@ -29,6 +38,12 @@ public class MackaTests : Igra
 		AudioSource ponovo = GameObject.Find("Slusanje").GetComponent<AudioSource>();
 		Assert.True(ponovo.isPlaying && ponovo.pitch > 1);
 		Assert.InRange(ponovo.clip.length, 1.3f, 2.5f);
+		// only the lowest bands move the mouth: a steady high tone leaves it nearly shut
+		K("mic " + Govor(3000));
+		Assert.True(Cekaj(() => !ponovo.isPlaying, 5));
+		Assert.True(Cekaj(() => Macka() == 35, 10));
+		K("wait 0.4");
+		Assert.InRange(GameObject.Find("MackaCela").GetComponent<Animator>().GetFloat("PricanjeFloat"), 0, 0.01f);
 		PlayerPrefs.SetInt("EnergijaKuhinja", 5);
 		Ponovo();
 		K("mic", "wait 2", "wait 8");
@@ -40,9 +55,16 @@ public class MackaTests : Igra
 	public void HranjenjePodizeMeriloVracaDalekuHranuAPaprikaCrveni()
 	{
 		PosleTutorijala();
-		K("tap DugmeKuhinja", "wait 1");
-		string[] hrane = { Hrana("PrviSlot"), Hrana("DrugiSlot"), Hrana("TreciSlot") };
-		Assert.Equal(3, hrane.Select(h => h.Substring(h.IndexOf("Slot") + 4)).Distinct().Count());
+		// two slots on the last food: the bumped one wraps to the first
+		string[] hrane = null;
+		foreach (int[] izbor in new[] { new[] { 16, 16, 5 }, new[] { 5, 16, 16 } })
+		{
+			UnityEngine.Random.Izvor = new Redom(izbor);
+			K("tap DugmeSobaIgra", "tap DugmeKuhinja", "wait 1");
+			hrane = new[] { Hrana("PrviSlot"), Hrana("DrugiSlot"), Hrana("TreciSlot") };
+			Assert.Equal(3, hrane.Select(h => h.Substring(h.IndexOf("Slot") + 4)).Distinct().Count());
+		}
+		UnityEngine.Random.Izvor = new System.Random(1);
 		Vector3 pocetak = GameObject.Find(hrane[0]).transform.position;
 		K("drag " + hrane[0] + " NogaKol", "wait 2");
 		Assert.Equal(pocetak, GameObject.Find(hrane[0]).transform.position);
@@ -58,16 +80,19 @@ public class MackaTests : Igra
 		K("drag HranaDrugiSlot777 UstaTacka", "wait 1.5");
 		Assert.True(GameObject.Find("MackaCela").GetComponent<Renderer>().material.color.g < 0.95f);
 		Assert.True(Aktivan("EfekatPapricica"));
+		// leaving mid-meal: the falling gauge still shows whole points
+		K("tap DugmeSobaIgra", "wait 11");
+		Assert.DoesNotContain(".", GameObject.Find("EnergijaKuhinja").GetComponent<TextMesh>().text);
 	}
 
 	[Fact]
 	public void SitaMackaOdbijaHranu()
 	{
-		PlayerPrefs.SetInt("EnergijaKuhinja", 100);
 		PosleTutorijala();
+		K("tap DugmeKuhinja", "wait 1", "pause");
+		// full on resuming in the kitchen: no portion left
 		PlayerPrefs.SetInt("EnergijaKuhinja", 100);
-		GameObject.Find("Dugmici").SendMessage("PodesiEnergijePrviPut");
-		K("tap DugmeKuhinja", "wait 1");
+		K("resume");
 		Assert.Equal(0, KontrolaMacke.kolikoDaJede);
 		string hrana = Hrana("PrviSlot");
 		K("drag " + hrana + " UstaTacka");
@@ -102,6 +127,9 @@ public class NegaTests : Igra
 		// the bath covers half the gap to 100 measured on entering
 		Assert.Equal(70, PlayerPrefs.GetInt("EnergijaKupatilo"));
 		Assert.False(Aktivan("Muve"));
+		// a second bath measures half the gap from where the first ended
+		K("drag Sundjer StomakKol", "drag Tus GlavaKol", "wait 4");
+		Assert.Equal(85, PlayerPrefs.GetInt("EnergijaKupatilo"));
 	}
 
 	[Fact]

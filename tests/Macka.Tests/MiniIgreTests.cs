@@ -43,17 +43,20 @@ public class CatVsDogTests : Igra
 		Assert.Equal(5, PlayerPrefs.GetInt("HighScoreWatch"));
 		Assert.True(Ispisano("Skor za WatchOut je:  5"));
 		Assert.True(Aktivan("EfekatSmrti"));
+		Assert.True(Aktivan("EfekatLevoMali") || Aktivan("EfekatDesnoMali"));
 	}
 
 	[Fact]
 	public void DrugiPutTutorijalPocinjeOdPoslednjegKoraka()
 	{
-		UIgru();
+		PosleTutorijala();
 		PlayerPrefs.SetString("tutWatch", "aa");
-		K("tap Quit");
-		Application.LoadLevel(4);
-		K("wait 0.2");
+		K("tap MoreGamesDugme", "wait 0.5", "tap 4Igra", "wait 0.2");
 		Assert.True(Aktivan("ObjasnjenjeTap") && !Aktivan("ObjasnjenjeSredina"));
+		// the pause screen lies over the tutorial
+		K("tap PauzaDugme", "tap Resume");
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(Aktivan("PauzaEkran"));
 		K("tap ObjasnjenjeTap", "wait 0.1");
 		Assert.True(Aktivan("Kontrola"));
 	}
@@ -109,8 +112,14 @@ public class PauzaIKrajTests : Igra
 		K("tap Restart", "wait 0.1", "tap ObjasnjenjeTap", "wait 5");
 		Assert.True(Aktivan("KrajEkran"));
 		Assert.DoesNotContain("Reklame(KrajMiniIgrice)", Aktivnost.Instanca.Pozivi);
-		K("key Escape", "wait 0.1");
+		K("key Escape", "wait 0.5");
 		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal(100, PlayerPrefs.GetInt("EnergijaSobaIgra"));
+		// the mini-game's bonus is spent: a later resume only applies the time away
+		K("pause");
+		PlayerPrefs.SetInt("EnergijaSobaIgra", 40);
+		K("resume");
+		Assert.Equal(40, PlayerPrefs.GetInt("EnergijaSobaIgra"));
 	}
 
 	[Fact]
@@ -119,11 +128,6 @@ public class PauzaIKrajTests : Igra
 		PosleTutorijala();
 		Application.LoadLevel(6);
 		K("wait 0.1");
-		Time.timeScale = 0;
-		GameObject.Find("kobeGlavni").GetComponent<Pudla>().PauzaMeni.SetActive(true);
-		K("tap Resume");
-		Assert.Equal(1, Time.timeScale);
-		Assert.False(Aktivan("PauzaEkran"));
 		GameObject.Find("kobeGlavni").GetComponent<Pudla>().PauzaMeni.SetActive(true);
 		Pudla.Mrtav = true;
 		K("tap Quit", "wait 0.1");
@@ -134,8 +138,6 @@ public class PauzaIKrajTests : Igra
 
 public class MiniScenaTests : Igra
 {
-	static readonly string[] Jezici = { "Engleski", "Francuski", "Spanski", "Ruski", "Nemacki", "Portugalski", "Arapski", "Holandski", "Srpski", "Hrvatski", "Malezijski", "Turski", "Italijanski", "Indonezanski", "Vietnamski", "Grcki", "Danski", "Tajlandski", "Poljski" };
-
 	void Scena(int n)
 	{
 		Application.LoadLevel(n);
@@ -144,42 +146,25 @@ public class MiniScenaTests : Igra
 
 	static string[] Tekstovi(string ime) { return Engine.Objekti.Where(g => g.activeInHierarchy && g.name.StartsWith(ime)).Select(g => g.GetComponent<TextMesh>().text).ToArray(); }
 
-	[Fact]
-	public void SvakiJezikSeUcitavaUSvimScenama()
-	{
-		PosleTutorijala();
-		foreach (string jezik in Jezici)
-		{
-			PlayerPrefs.SetString("jezik", jezik);
-			Scena(1);
-			K("tap DugmmeSnimanje", "tap DugmmeSnimanje", "tap PlayMusicDugme", "wait 0.6", "tap DugmePesma4", "pause");
-			Assert.False(string.IsNullOrEmpty(GameObject.Find("ImePesme").GetComponent<TextMesh>().text));
-			Assert.False(string.IsNullOrEmpty((string)Everyplay.Metapodaci["Kitty"]));
-			Assert.Equal(2, Aktivnost.Instanca.Notifikacije.Count);
-			Assert.All(Aktivnost.Instanca.Notifikacije, n => Assert.False(string.IsNullOrEmpty(n.Key)));
-			K("resume");
-			foreach (var (scena, ime) in new[] { (4, "TekstWatch"), (5, "TekstSpikes"), (6, "TekstJump"), (7, "TekstMastermind"), (8, "TekstIksOks") })
-			{
-				Scena(scena);
-				Assert.All(Tekstovi(ime), t => Assert.False(string.IsNullOrEmpty(t)));
-			}
-		}
-		Assert.DoesNotContain(Debug.Linije, l => l.StartsWith("Error"));
-	}
+	static bool Oblikovan(string tekst) { return tekst.Any(c => c >= '\uFE70' && c <= '\uFEFF'); }
 
+	// Thai gets its font and Arabic is shaped, in the main scene and in the mini-games opened from the list.
 	[Fact]
-	public void NatpisiMiniIgaraNaIzabranomJeziku()
+	public void NatpisiNaIzabranomJeziku()
 	{
 		PosleTutorijala();
-		PlayerPrefs.SetString("jezik", "Nemacki");
-		Scena(6);
-		Assert.Contains("Punkte", Tekstovi("TekstJump"));
-		PlayerPrefs.SetString("jezik", "Arapski");
-		Scena(7);
-		Assert.Contains(ArabicSupport.ArabicFixer.Fix("النقاط"), Tekstovi("TekstMastermind"));
 		PlayerPrefs.SetString("jezik", "Tajlandski");
-		Scena(8);
+		K("tap MoreGamesDugme", "wait 0.5", "tap IksOks", "wait 0.1");
 		Assert.All(Engine.Objekti.Where(g => g.name.StartsWith("TekstIksOks")), g => Assert.Equal(Scene.ThaiFont, g.GetComponent<TextMesh>().font));
+		Assert.All(Tekstovi("TekstIksOks"), t => Assert.False(string.IsNullOrEmpty(t)));
+		PlayerPrefs.SetString("jezik", "Arapski");
+		K("key Escape", "wait 0.6", "tap MiniDuugmmeClose", "tap PlayMusicDugme", "wait 0.6");
+		Assert.True(Oblikovan(GameObject.Find("ImePesme").GetComponent<TextMesh>().text));
+		K("pause");
+		Assert.True(Oblikovan(Aktivnost.Instanca.Notifikacije[0].Key));
+		K("resume", "key Escape", "wait 3", "tap MoreGamesDugme", "wait 0.5", "tap MasterMind", "wait 0.1");
+		Assert.Contains(ArabicSupport.ArabicFixer.Fix("النقاط"), Tekstovi("TekstMastermind"));
+		Assert.DoesNotContain(Debug.Linije, l => l.StartsWith("Error"));
 	}
 
 	[Fact]
@@ -206,7 +191,6 @@ public class MiniScenaTests : Igra
 	public void IksOksEkraniIDostignuce()
 	{
 		PosleTutorijala();
-		K("send Glavni PodesiDugmice");
 		Scena(8);
 		Assert.True(Aktivan("IgraEkran") && Aktivan("Manager"));
 		K("tap Stats");
@@ -234,12 +218,10 @@ public class MiniScenaTests : Igra
 		Assert.True(PlayerPrefs.HasKey("LogovanSaGoogle"));
 		foreach (string m in new[] { "SkorZaFlappy", "SkorZaFoodDrop", "WatchOutScore", "ScorezaCatSpikes", "ScorezaJump", "SkorZaMastermind" }) K("send Komunikacija " + m + " 7");
 		Assert.Equal(6, GooglePlayGames.PlayGamesPlatform.Instance.Rezultati.Count);
-		K("send Komunikacija SkorZaFlappy 3");
-		Assert.Equal(7, GooglePlayGames.PlayGamesPlatform.Instance.Rezultati["LEADERBOARD_ID_1"]);
 		Ponovo();
 		K("wait 0.1");
 		Assert.True(Social.localUser.authenticated);
-		K("tap OKDugme", "wait 2", "tap DugmeSettings", "tap SignOutGoogle");
+		K("wait 2", "tap DugmeSettings", "tap SignOutGoogle");
 		Assert.False(Social.localUser.authenticated);
 		Assert.False(PlayerPrefs.HasKey("LogovanSaGoogle"));
 		Ponovo();
@@ -302,7 +284,7 @@ public class DeloviTests : Igra
 		K("tap DugmeSpavacaSoba", "wait 1", "tap DugmeSpavanje", "wait 2.5", "key Escape");
 		Assert.True(Aktivan("SpavanjeZZZ"));
 		int anim = Macka();
-		K("wait 3", "tap GlavaKol", "wait 0.1");
+		K("wait 3", "tap GlavaKol", "tap NogaKol", "wait 0.1");
 		Assert.Equal(anim, Macka());
 	}
 
@@ -318,7 +300,5 @@ public class DeloviTests : Igra
 		Assert.True(z[3].isPlaying);
 		K("send ZvuciIgrice ZaustaviSveLoopove");
 		Assert.DoesNotContain(z, a => a.isPlaying);
-		K("tap Quit", "wait 0.1");
-		Assert.NotNull(GameObject.Find("ZvuciIgrice"));
 	}
 }

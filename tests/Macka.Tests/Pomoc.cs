@@ -16,6 +16,8 @@ public abstract class Igra
 		PlayerPrefs.Datoteka(null);
 		Aktivnost.Instanca = new Aktivnost();
 		Debug.Linije.Clear();
+		// the same random picks on every run
+		Random.Izvor = new System.Random(1);
 	}
 
 	// A new process: the scripts' and services' static fields start from their first values.

@@ -28,7 +28,8 @@ public class SobeIMerilaTests : Igra
 		K("tap SkinDuggme", "wait 4");
 		Material odelo = GameObject.Find("Glavni").GetComponent<glavniEkran>().Odelo;
 		Assert.Equal("Textura1", odelo.mainTexture.name);
-		Assert.True(PlayerPrefs.GetInt("EnergijaSobaDress") > 50);
+		// one point per step of 2 s, whatever the frame rate
+		Assert.InRange(PlayerPrefs.GetInt("EnergijaSobaDress"), 51, 55);
 		Ponovo();
 		K("wait 2");
 		Assert.Equal(new[] { "Naocare0" }, Naocare());
@@ -102,7 +103,7 @@ public class SobeIMerilaTests : Igra
 	public void KolendePustajuPesmeUKrugIMackaIgra()
 	{
 		PosleTutorijala();
-		K("tap PlayMusicDugme", "wait 0.6");
+		K("tap PlayMusicDugme", "wait 1.5");
 		Assert.Equal("Song 2", GameObject.Find("ImePesme").GetComponent<TextMesh>().text);
 		Assert.Contains(Macka(), new[] { 100, 101 });
 		int prvi = Macka();
@@ -115,6 +116,11 @@ public class SobeIMerilaTests : Igra
 		K("wait 34");
 		Assert.Equal("Song 1", GameObject.Find("ImePesme").GetComponent<TextMesh>().text);
 		Assert.Equal(prvi, Macka());
+		// after an odd number of picks, the next visit alternates from its own opening dance
+		K("tap DugmePesma3", "key Escape", "wait 3", "tap PlayMusicDugme", "wait 1.5");
+		prvi = Macka();
+		K("tap DugmePesma4", "wait 0.1");
+		Assert.Equal(201 - prvi, Macka());
 	}
 
 	[Fact]
