@@ -908,8 +908,8 @@ public class KontrolaEnergija : MonoBehaviour
             // point or at 100.
             if (KontrolaMacke.DaLiJeOkupana == true)
             {
-                // There is no latch here either, so the gain is one point per frame during each
-                // matching one-second window.
+                // There is no latch here, so the gain is one point per frame during each matching
+                // one-second window.
                 if (Mathf.RoundToInt(timerSpavacaSoba) % StepenPovecanjaEnergijeKupatilo == 0)
                 {
 
