@@ -135,18 +135,15 @@ public class GPlaySkripta : MonoBehaviour {
 		NijeLogovan();
 	}
     public void OtkljucajAch(int ach){
-    	// Logovan is read right after Authenticate is called, so it reflects this callback only if
-    	// that has already run.
+    	// Sign-in answers later, so the achievement is reported from its callback.
     	Social.localUser.Authenticate ((bool success) => {
 	 		if(success){ 
 	 			Logovan = true;
+	 			// 100 reports the achievement as fully unlocked; the result is ignored.
+	 			Social.ReportProgress(AchIDs[ach], 100.0f, (bool success) => { //100 za 100%
+	        	});
 	 		}
 	 	});
-	 	if(Logovan){
-	 		// 100 reports the achievement as fully unlocked; the result is ignored.
-	 		Social.ReportProgress(AchIDs[ach], 100.0f, (bool success) => { //100 za 100%
-	        });
-	 	}
     }
     
 	public void LogujSenaLeaderBord(){

@@ -1,6 +1,7 @@
-// Stand-in for the Google Play Games sign-in service: Authenticate succeeds as a local player,
-// ReportScore keeps each leaderboard's best score, ReportProgress keeps each achievement,
-// ShowLeaderboardUI prints that leaderboard, SignOut signs out. Every call is printed.
+// Stand-in for the Google Play Games sign-in service: Authenticate succeeds as a local player
+// and, as the service does, answers later (on the next frame); ReportScore keeps each
+// leaderboard's best score, ReportProgress keeps each achievement, ShowLeaderboardUI prints that
+// leaderboard, SignOut signs out. Every call is printed.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -38,9 +39,12 @@ namespace GooglePlayGames
 		public bool authenticated { get { return prijavljen; } }
 		public void Authenticate(Action<bool> callback)
 		{
-			prijavljen = true;
-			Debug.Pisi("Play Games: signed in as the local player");
-			callback(true);
+			Engine.SledeciFrejm(() =>
+			{
+				prijavljen = true;
+				Debug.Pisi("Play Games: signed in as the local player");
+				callback(true);
+			});
 		}
 		public void SignOut()
 		{

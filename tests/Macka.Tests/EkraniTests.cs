@@ -36,7 +36,7 @@ public class EkraniTests : Igra
 		Assert.Equal(1, PlayerPrefs.GetInt("KeepOnScreen"));
 		Assert.True(Aktivan("CheckOn") && !Aktivan("CheckOff"));
 		Assert.Equal("PodesiChatHead(UpaliHead)", Aktivnost.Instanca.Pozivi.Last());
-		K("tap SignInGoogle");
+		K("tap SignInGoogle", "wait 0.1");
 		Assert.True(Aktivan("SignOutGoogle") && !Aktivan("SignInGoogle"));
 		K("tap SignOutGoogle");
 		Assert.True(Aktivan("SignInGoogle") && !Aktivan("SignOutGoogle"));

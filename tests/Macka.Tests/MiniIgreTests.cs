@@ -214,7 +214,7 @@ public class MiniScenaTests : Igra
 		PosleTutorijala();
 		K("send Komunikacija SkorZaFlappy 7");
 		Assert.Empty(GooglePlayGames.PlayGamesPlatform.Instance.Rezultati);
-		K("tap DugmeSettings", "tap SignInGoogle");
+		K("tap DugmeSettings", "tap SignInGoogle", "wait 0.1");
 		Assert.True(PlayerPrefs.HasKey("LogovanSaGoogle"));
 		foreach (string m in new[] { "SkorZaFlappy", "SkorZaFoodDrop", "WatchOutScore", "ScorezaCatSpikes", "ScorezaJump", "SkorZaMastermind" }) K("send Komunikacija " + m + " 7");
 		Assert.Equal(6, GooglePlayGames.PlayGamesPlatform.Instance.Rezultati.Count);
