@@ -357,7 +357,7 @@ public class Kupatilo : MonoBehaviour {
             {
                 GameObject.Find("Muve").SendMessage("UgasiMuve");
             }
-            // Cleared so the next first sponge release sets DaLiJeOkupana again.
+            // Cleared so the next first sponge release clears DaLiJeOkupana again.
             vecKoristioSundjer = false;
         }
         else if (GameObject.Find("Pena(Clone)") != null)
@@ -419,12 +419,12 @@ public class Kupatilo : MonoBehaviour {
         poceoSundjer = false;
         SkriptaMacka.PremiumAnimacije(161);
         animacijaJednom = true;
-        // Only the first sponge release after a completed rinse sets DaLiJeOkupana. Later releases
-        // leave it as it is.
+        // Only the first sponge release after a completed rinse clears DaLiJeOkupana, so the cat
+        // counts as bathed only once the foam is rinsed. Later releases leave it as it is.
         if (!vecKoristioSundjer)
         {
             vecKoristioSundjer = true;
-            KontrolaMacke.DaLiJeOkupana = true;
+            KontrolaMacke.DaLiJeOkupana = false;
         }
         deloviTutorijala[0].SetActive(false);
         deloviTutorijala[1].SetActive(false);

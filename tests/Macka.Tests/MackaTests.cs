@@ -116,6 +116,8 @@ public class NegaTests : Igra
 		Assert.True(Aktivan("Muve"));
 		K("tap DugmeKupatilo", "wait 1", "drag Sundjer StomakKol");
 		Assert.NotEmpty(GameObject.FindGameObjectsWithTag("penatag"));
+		// foam on the cat: not bathed until it is rinsed
+		Assert.False(KontrolaMacke.DaLiJeOkupana);
 		K("drag Tus NogaKol");
 		Assert.NotEmpty(GameObject.FindGameObjectsWithTag("penatag"));
 		Assert.True(KontrolaMacke.TraziDaSeKupa);
