@@ -584,7 +584,7 @@ public static class Scene
 				D<menjanjePozadinePrepreka>(pr).boja = mk.boja;
 				string[] tagovi = { "prepreka", "gore", "dole", "ostaleprepreke" };
 				for (int i = 0; i < tagovi.Length; i++) { GameObject p = O("Prepreka" + i, pr.transform, -1.5f + i, 0); p.tag = tagovi[i]; D<MeshRenderer>(p); }
-				Lokalizacija<XMLSpikes>(O("LokalizacijaSpikes"), Tekstovi(hud.transform, "TekstSpikes", 5, -2, 4));
+				Lokalizacija<XMLSpikes>(O("LokalizacijaSpikes"), Tekstovi(hud.transform, "TekstSpikes", 6, -2, 4));
 				break;
 			case 6:
 				GameObject pauza = Pauza(hud, true);

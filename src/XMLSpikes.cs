@@ -47,13 +47,13 @@ public class XMLSpikes : MonoBehaviour {
 		
 		XmlNode node2 = doc.FirstChild;
 		
-		// At least 5 TextMesh entries are needed.
+		// At least 6 TextMesh entries are needed.
 		Tekstovi[0].text=node2.ChildNodes[39].InnerText;
 		Tekstovi[1].text=node2.ChildNodes[35].InnerText;
 		Tekstovi[2].text=node2.ChildNodes[36].InnerText;
 		Tekstovi[3].text=node2.ChildNodes[81].InnerText;
 		Tekstovi[4].text=node2.ChildNodes[53].InnerText;
-		Tekstovi[4].text=node2.ChildNodes[37].InnerText;
+		Tekstovi[5].text=node2.ChildNodes[37].InnerText;
 
 		if(PlayerPrefs.GetString("jezik")=="Arapski"){
 			SrediArapski();
@@ -63,11 +63,11 @@ public class XMLSpikes : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Only the first five entries are shaped.
+	/// Only the first six entries are shaped.
 	/// </summary>
 	public void SrediArapski()
     {
-		for(int i=0;i<5;i++){
+		for(int i=0;i<6;i++){
 			Tekstovi[i].text = ArabicFixer.Fix(Tekstovi[i].text);	
 		}
 	}

@@ -172,6 +172,7 @@ public class MiniScenaTests : Igra
 	{
 		PosleTutorijala();
 		Scena(5);
+		Assert.Equal(new[] { "Game over", "Score", "Best", "Themes", "Pause", "Tap to start" }, Tekstovi("TekstSpikes"));
 		Color pre = GameObject.Find("Prepreka2").GetComponent<Renderer>().material.color;
 		GameObject.Find("Main Camera").SendMessage("PromeniBojuPozadine", 1);
 		K("wait 1.2");
