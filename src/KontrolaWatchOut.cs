@@ -11,7 +11,7 @@ public class KontrolaWatchOut : MonoBehaviour
     public AudioSource Jump;
     /// <summary>
     /// Distance per frame passed to MoveTowards, so speed is tied to frame rate, not time; grows by
-    /// 0.003 every 5 points.
+    /// 0.003 every 5 points and starts again at 0.06 in PocniOpet.
     /// </summary>
     private float Brzina = 0.06f;
 
@@ -315,12 +315,14 @@ public class KontrolaWatchOut : MonoBehaviour
 
     public void PocniOpet()
     {
+        // Cleared first, since VratiPozicije does nothing while the game is over.
+        Kraj = false;
         VratiPozicije();
         broj = 0;
+        Brzina = 0.06f;
         Brojka.text = "0";
         BrojKlikaLevo = 0;
         BrojKlikaDesno = 0;
-        Kraj = false;
     }
 
     /// <summary>

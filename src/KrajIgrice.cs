@@ -12,7 +12,7 @@ public class KrajIgrice : MonoBehaviour {
     /// check, so the first death gives 2 and shows ads.
     /// </summary>
     public static int BrojSmrti = 1;
-    private string rez;
+    private string rez = string.Empty;
     public int KojaIgrica;
 
     public GameObject Crno;

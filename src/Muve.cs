@@ -43,6 +43,10 @@ public class Muve : MonoBehaviour {
 
 	void OnDisable()
 	{
+		if(GameObject.Find("ZvuciSve")!=null)
+		{
+			GameObject.Find("ZvuciSve").SendMessage("ZaustaviLoop",14);
+		}
 	}
 
 	void Update()

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class PauseScript : MonoBehaviour {
 
-    private string rez;
+    private string rez = string.Empty;
     public GameObject HUD;
     public bool JesteGravitu;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 public class PauzaJump : MonoBehaviour {
-	string rez;
+	string rez = string.Empty;
 	public GameObject HUD;
 	bool poceoUcitavanje; 
 	// Use this for initialization

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class rateEkran : MonoBehaviour
 {
-    string rez;
+    string rez = string.Empty;
     public ZvuciSve pustiZvuk;
     public GameObject EkranRate2;
     public Camera HUDCamera;
@@ -64,13 +64,19 @@ public class rateEkran : MonoBehaviour
                     {
                         pustiZvuk.PustiZvuk(0);
                         gameObject.SetActive(false);
-                        GameObject.Find("Komunikacija").SendMessage("Reklame", "obicne");
+                        if (GameObject.Find("Komunikacija") != null)
+                        {
+                            GameObject.Find("Komunikacija").SendMessage("Reklame", "obicne");
+                        }
                     }
                     else if (rez2 == "Normal")
                     {
                         pustiZvuk.PustiZvuk(0);
                         gameObject.SetActive(false);
-                        GameObject.Find("Komunikacija").SendMessage("Reklame", "obicne");
+                        if (GameObject.Find("Komunikacija") != null)
+                        {
+                            GameObject.Find("Komunikacija").SendMessage("Reklame", "obicne");
+                        }
                     }
                     else if (rez2 == "Happy")
                     {

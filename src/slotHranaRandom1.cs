@@ -39,6 +39,8 @@ public class slotHranaRandom1 : MonoBehaviour {
 				kojaHrana = 2;
 			else if (kojaHrana == 17)
 				kojaHrana = 0;
+			// The first slot compares against HranaDruga, so it follows the bumped food.
+			HranaDruga = kojaHrana;
 			Debug.Log (" ^^^^^^^ ISTE SU DRUGA I TRECA I NOVA JE ^^^^^^^ " + kojaHrana);
 
 		}

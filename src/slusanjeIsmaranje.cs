@@ -141,6 +141,8 @@ public class slusanjeIsmaranje : MonoBehaviour {
 		MikrofonSkripta.ProveriSlushanje();
 	}
 	void OnDisable(){
+		// Cleared here too, since disabling stops CekajGovor before it clears Prica.
+		Prica = false;
 		MackaAnimator.SetInteger("MackaAnimacija",1);
 		Udaranje.SendMessage("UgashenoSnimanje", SendMessageOptions.DontRequireReceiver); 
 	}

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using ArabicSupport;
 
 /// <summary>
@@ -37,7 +38,7 @@ public class xmlParser : MonoBehaviour {
 		XmlNode cvor = UcitajCvor();
 		for (int i = 0; i < Tekstovi.Length; i++) {
 			Tekstovi[i].text = cvor.ChildNodes[i].InnerText;
-			float velicina = float.Parse(cvor.ChildNodes[i].Attributes[0].Value);
+			float velicina = float.Parse(cvor.ChildNodes[i].Attributes[0].Value, CultureInfo.InvariantCulture);
 			Tekstovi[i].transform.localScale = new Vector3(velicina, velicina, velicina);
 		}
 		if (jezik == "Arapski") {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using ArabicSupport;
 
 public class xmlPrvaScena : MonoBehaviour {
@@ -75,9 +76,9 @@ public class xmlPrvaScena : MonoBehaviour {
 		TextMic.text=node2.ChildNodes[50].InnerText;
 		TextContinue.text=node2.ChildNodes[72].InnerText;
 		// The first attribute of each entry is parsed as a uniform scale factor, for example "0.8"
-		// gives localScale (0.8, 0.8, 0.8).
-		Velicina=float.Parse(node2.ChildNodes[72].Attributes[0].Value.ToString());
-		Velicina2=float.Parse(node2.ChildNodes[50].Attributes[0].Value.ToString());
+		// gives localScale (0.8, 0.8, 0.8); the files use a dot whatever the device's locale.
+		Velicina=float.Parse(node2.ChildNodes[72].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
+		Velicina2=float.Parse(node2.ChildNodes[50].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 		vec.x = Velicina;
 		vec.y = Velicina;
 		vec.z = Velicina;
