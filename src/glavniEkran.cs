@@ -153,8 +153,8 @@ public class glavniEkran : MonoBehaviour
 		}
 		for (int i = 0; i < DugmiciDole.Length; i++)
 		{
-			DugmiciDole[i].SetActive(value: false);
-			DugmiciDoleIznad[i].SetActive(value: false);
+			DugmiciDole[i].SetActive(false);
+			DugmiciDoleIznad[i].SetActive(false);
 		}
 	}
 
@@ -162,7 +162,7 @@ public class glavniEkran : MonoBehaviour
 	{
 		for (int i = 0; i < DugmeInApp.Length; i++)
 		{
-			DugmeInApp[i].SetActive(value: false);
+			DugmeInApp[i].SetActive(false);
 		}
 	}
 
@@ -189,7 +189,7 @@ public class glavniEkran : MonoBehaviour
 		int @int = PlayerPrefs.GetInt("naocare");
 		if (@int >= 0)
 		{
-			naocare[@int].SetActive(value: true);
+			naocare[@int].SetActive(true);
 		}
 		int int2 = PlayerPrefs.GetInt("odelo");
 		// The outfit texture is loaded by number from Resources/Odela. If no texture matches, the
@@ -201,7 +201,7 @@ public class glavniEkran : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("rate") == 4)
 		{
-			RateEkran.SetActive(value: true);
+			RateEkran.SetActive(true);
 		}
 	}
 
@@ -249,14 +249,14 @@ public class glavniEkran : MonoBehaviour
 		if (Everyplay.IsSupported() && Everyplay.IsRecordingSupported())
 		{
 			kamcorde = true;
-			DugmiciDesno[2].SetActive(value: true);
-			DugmiciDesno[4].SetActive(value: true);
+			DugmiciDesno[2].SetActive(true);
+			DugmiciDesno[4].SetActive(true);
 		}
 		else
 		{
 			kamcorde = false;
-			DugmiciDesno[2].SetActive(value: false);
-			DugmiciDesno[4].SetActive(value: false);
+			DugmiciDesno[2].SetActive(false);
+			DugmiciDesno[4].SetActive(false);
 		}
 	}
 
@@ -278,7 +278,7 @@ public class glavniEkran : MonoBehaviour
 		Debug.Log("************ SAD PODESI *************" + PlayerPrefs.GetString("OstavljenDaSpava") + "  ## " + energijaSpavacaSoba);
 		if (PlayerPrefs.GetString("OstavljenDaSpava") == "da")
 		{
-			splash.SetActive(value: true);
+			splash.SetActive(true);
 			UkljuciSobu(1);
 			prethodnaSoba = 1;
 			if (energijaSpavacaSoba < 100)
@@ -290,8 +290,8 @@ public class glavniEkran : MonoBehaviour
 				StartCoroutine("UpaliZZZ");
 				kontrolaZvuka.PustiLoop(12);
 				RenderSettings.ambientLight = Tamna;
-				SijalicaOnOFF[0].SetActive(value: false);
-				SijalicaOnOFF[1].SetActive(value: true);
+				SijalicaOnOFF[0].SetActive(false);
+				SijalicaOnOFF[1].SetActive(true);
 				vracaSeSaSpavanja = false;
 				Debug.Log(" +++++ PALIM SPAVANJE ");
 			}
@@ -301,13 +301,13 @@ public class glavniEkran : MonoBehaviour
 				KontrolaMacke.DaliSpava = false;
 				StopCoroutine("UpaliZZZ");
 				SkriptaMacka.OmoguciKlik();
-				SpavanjeGame.SetActive(value: false);
+				SpavanjeGame.SetActive(false);
 				RenderSettings.ambientLight = Tamna;
-				SobeTutorijali[9].SetActive(value: false);
-				SijalicaOnOFF[0].SetActive(value: false);
-				SijalicaOnOFF[1].SetActive(value: true);
+				SobeTutorijali[9].SetActive(false);
+				SijalicaOnOFF[0].SetActive(false);
+				SijalicaOnOFF[1].SetActive(true);
 				kontrolaZvuka.ZaustaviLoop(12);
-				splash.SetActive(value: false);
+				splash.SetActive(false);
 				vracaSeSaSpavanja = true;
 				Debug.Log(" +++++ PALIM IDLE ANIM ");
 				SkriptaMacka.PremiumAnimacije(1);
@@ -323,7 +323,7 @@ public class glavniEkran : MonoBehaviour
 	private IEnumerator UgasiSplash()
 	{
 		yield return new WaitForSeconds(0.5f);
-		splash.SetActive(value: false);
+		splash.SetActive(false);
 	}
 
 	/// <summary>
@@ -455,13 +455,13 @@ public class glavniEkran : MonoBehaviour
 						if (MeniCarolsGore)
 						{
 							MeniCarolsGore = false;
-							PadajuciAnim.SetBool("JesteGore", value: false);
+							PadajuciAnim.SetBool("JesteGore", false);
 							StrelicaPadajuci.localScale = new Vector3(2f, -2f, 2f);
 						}
 						else
 						{
 							MeniCarolsGore = true;
-							PadajuciAnim.SetBool("JesteGore", value: true);
+							PadajuciAnim.SetBool("JesteGore", true);
 							StrelicaPadajuci.localScale = new Vector3(2f, 2f, 2f);
 						}
 					}
@@ -471,13 +471,13 @@ public class glavniEkran : MonoBehaviour
 						if (MeniCarolsGore)
 						{
 							MeniCarolsGore = false;
-							PadajuciAnim.SetBool("JesteGore", value: false);
+							PadajuciAnim.SetBool("JesteGore", false);
 							StrelicaPadajuci.localScale = new Vector3(2f, -2f, 2f);
 						}
 						else
 						{
 							MeniCarolsGore = true;
-							PadajuciAnim.SetBool("JesteGore", value: true);
+							PadajuciAnim.SetBool("JesteGore", true);
 							StrelicaPadajuci.localScale = new Vector3(2f, 2f, 2f);
 						}
 					}
@@ -514,13 +514,13 @@ public class glavniEkran : MonoBehaviour
 					else if (text == "TryThesePosleTutorijala")
 					{
 						kontrolaZvuka.PustiZvuk(0);
-						tryTheseEkran.SetActive(value: false);
+						tryTheseEkran.SetActive(false);
 					}
 					else if (text == "KovcegDuggme")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						Debug.Log("Kovceg Dugme");
-						watchVideoEkarn.SetActive(value: true);
+						watchVideoEkarn.SetActive(true);
 					}
 					else if (text == "DugmePotion")
 					{
@@ -546,7 +546,7 @@ public class glavniEkran : MonoBehaviour
 							{
 								GameObject.Find("SpavanjeRoom").SendMessage("PodesiBrojPotiona");
 							}
-							zvezdicePotion.SetActive(value: true);
+							zvezdicePotion.SetActive(true);
 							kontrolaZvuka.PustiZvuk(33);
 						}
 					}
@@ -569,7 +569,7 @@ public class glavniEkran : MonoBehaviour
 								kontrolaZvuka.ZaustaviLoop(12);
 								StopCoroutine("UpaliZZZ");
 								SkriptaMacka.OmoguciKlik();
-								SpavanjeGame.SetActive(value: false);
+								SpavanjeGame.SetActive(false);
 								RenderSettings.ambientLight = Color.white;
 								int @int = PlayerPrefs.GetInt("EnergijaSpavacaSoba");
 								Debug.Log("*******ENERGIJA JE  ***** " + @int + "  a vraca se sa spavanja je  " + vracaSeSaSpavanja);
@@ -590,23 +590,23 @@ public class glavniEkran : MonoBehaviour
 								{
 									SkriptaMacka.PremiumAnimacije(1);
 								}
-								SobeTutorijali[13].SetActive(value: false);
+								SobeTutorijali[13].SetActive(false);
 							}
 							kontrolaZvuka.PustiZvuk(17);
-							SijalicaOnOFF[0].SetActive(value: true);
-							SijalicaOnOFF[1].SetActive(value: false);
+							SijalicaOnOFF[0].SetActive(true);
+							SijalicaOnOFF[1].SetActive(false);
 							DaLiSpavaMacka = false;
 						}
 						else if (!KontrolaMacke.DaLiHoceDaSpava || GameObject.Find("Muve") != null)
 						{
-							SobeTutorijali[13].SetActive(value: false);
+							SobeTutorijali[13].SetActive(false);
 							if (KontrolaMacke.GladnaMacka)
 							{
 								Debug.Log("Ako nece da spava a gladna je " + Svetlo);
 								SkriptaMacka.PremiumAnimacije(14);
 								if (PlayerPrefs.HasKey("tutorijal"))
 								{
-									OblacicGladnaMacka.SetActive(value: true);
+									OblacicGladnaMacka.SetActive(true);
 								}
 								StartCoroutine("UgasiOblak");
 								if (Svetlo)
@@ -615,18 +615,18 @@ public class glavniEkran : MonoBehaviour
 									KontrolaMacke.DaliSpava = false;
 									StopCoroutine("UpaliZZZ");
 									SkriptaMacka.OmoguciKlik();
-									SpavanjeGame.SetActive(value: false);
+									SpavanjeGame.SetActive(false);
 									RenderSettings.ambientLight = Color.white;
 									SkriptaMacka.PremiumAnimacije(1);
-									SijalicaOnOFF[0].SetActive(value: true);
-									SijalicaOnOFF[1].SetActive(value: false);
+									SijalicaOnOFF[0].SetActive(true);
+									SijalicaOnOFF[1].SetActive(false);
 								}
 								else
 								{
 									Svetlo = true;
 									RenderSettings.ambientLight = Tamna;
-									SijalicaOnOFF[0].SetActive(value: false);
-									SijalicaOnOFF[1].SetActive(value: true);
+									SijalicaOnOFF[0].SetActive(false);
+									SijalicaOnOFF[1].SetActive(true);
 									kontrolaZvuka.PustiZvuk(18);
 								}
 							}
@@ -640,18 +640,18 @@ public class glavniEkran : MonoBehaviour
 									KontrolaMacke.DaliSpava = false;
 									StopCoroutine("UpaliZZZ");
 									SkriptaMacka.OmoguciKlik();
-									SpavanjeGame.SetActive(value: false);
+									SpavanjeGame.SetActive(false);
 									RenderSettings.ambientLight = Color.white;
 									SkriptaMacka.PremiumAnimacije(1);
-									SijalicaOnOFF[0].SetActive(value: true);
-									SijalicaOnOFF[1].SetActive(value: false);
+									SijalicaOnOFF[0].SetActive(true);
+									SijalicaOnOFF[1].SetActive(false);
 								}
 								else
 								{
 									Svetlo = true;
 									RenderSettings.ambientLight = Tamna;
-									SijalicaOnOFF[0].SetActive(value: false);
-									SijalicaOnOFF[1].SetActive(value: true);
+									SijalicaOnOFF[0].SetActive(false);
+									SijalicaOnOFF[1].SetActive(true);
 									kontrolaZvuka.PustiZvuk(18);
 								}
 							}
@@ -662,11 +662,11 @@ public class glavniEkran : MonoBehaviour
 								KontrolaMacke.DaliSpava = false;
 								StopCoroutine("UpaliZZZ");
 								SkriptaMacka.OmoguciKlik();
-								SpavanjeGame.SetActive(value: false);
+								SpavanjeGame.SetActive(false);
 								RenderSettings.ambientLight = Color.white;
 								SkriptaMacka.PremiumAnimacije(1);
-								SijalicaOnOFF[0].SetActive(value: true);
-								SijalicaOnOFF[1].SetActive(value: false);
+								SijalicaOnOFF[0].SetActive(true);
+								SijalicaOnOFF[1].SetActive(false);
 								kontrolaZvuka.PustiZvuk(17);
 							}
 							else
@@ -674,8 +674,8 @@ public class glavniEkran : MonoBehaviour
 								Debug.Log("Ako nece da spava a legla da spava ");
 								Svetlo = true;
 								RenderSettings.ambientLight = Tamna;
-								SijalicaOnOFF[0].SetActive(value: false);
-								SijalicaOnOFF[1].SetActive(value: true);
+								SijalicaOnOFF[0].SetActive(false);
+								SijalicaOnOFF[1].SetActive(true);
 								kontrolaZvuka.PustiZvuk(18);
 								SkriptaMacka.PremiumAnimacije(13);
 							}
@@ -683,8 +683,8 @@ public class glavniEkran : MonoBehaviour
 						else
 						{
 							SkriptaMacka.OnemoguciKlik();
-							SobeTutorijali[9].SetActive(value: false);
-							rukaPokazivac[5].SetActive(value: false);
+							SobeTutorijali[9].SetActive(false);
+							rukaPokazivac[5].SetActive(false);
 							Svetlo = true;
 							KontrolaMacke.DaliSpava = true;
 							kontrolaZvuka.PustiLoop(12);
@@ -696,7 +696,7 @@ public class glavniEkran : MonoBehaviour
 							}
 							else
 							{
-								SpavanjeGame.SetActive(value: false);
+								SpavanjeGame.SetActive(false);
 							}
 							RenderSettings.ambientLight = Tamna;
 							if (GameObject.Find("SpavanjeRoom") != null)
@@ -705,8 +705,8 @@ public class glavniEkran : MonoBehaviour
 							}
 							StartCoroutine("PustiReklame");
 							kontrolaZvuka.PustiZvuk(18);
-							SijalicaOnOFF[0].SetActive(value: false);
-							SijalicaOnOFF[1].SetActive(value: true);
+							SijalicaOnOFF[0].SetActive(false);
+							SijalicaOnOFF[1].SetActive(true);
 							DaLiSpavaMacka = true;
 						}
 					}
@@ -757,7 +757,7 @@ public class glavniEkran : MonoBehaviour
 						StartCoroutine(PrekiniPaPustiAnim(31));
 						if (KontrolaMacke.DaliHoceDaSeIgra)
 						{
-							poklonKutija.SetActive(value: true);
+							poklonKutija.SetActive(true);
 							kontrolaZvuka.PustiZvuk(3);
 							if (!PlayerPrefs.HasKey("poklontut"))
 							{
@@ -770,22 +770,22 @@ public class glavniEkran : MonoBehaviour
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						Debug.Log("Poklonce");
-						SobeTutorijali[12].SetActive(value: false);
-						poklonKutija.SetActive(value: false);
+						SobeTutorijali[12].SetActive(false);
+						poklonKutija.SetActive(false);
 						// Range(0, 3) returns 0, 1 or 2. Values 1 and 2 pick gifts 0 and 1, and 0
 						// picks gift 2, so each gift has a one-in-three chance.
 						int num2 = UnityEngine.Random.Range(0, 3);
 						if (num2 == 1)
 						{
-							Pokloni[0].SetActive(value: true);
+							Pokloni[0].SetActive(true);
 						}
 						else if (num2 == 2)
 						{
-							Pokloni[1].SetActive(value: true);
+							Pokloni[1].SetActive(true);
 						}
 						else
 						{
-							Pokloni[2].SetActive(value: true);
+							Pokloni[2].SetActive(true);
 						}
 					}
 					else if (text == "DugmeSettings")
@@ -885,7 +885,7 @@ public class glavniEkran : MonoBehaviour
 			else if (SobePozadine[6].activeInHierarchy)
 			{
 				MeniCarolsGore = true;
-				PadajuciAnim.SetBool("JesteGore", value: true);
+				PadajuciAnim.SetBool("JesteGore", true);
 				StrelicaPadajuci.localScale = new Vector3(2f, 2f, 2f);
 			}
 		}
@@ -907,12 +907,12 @@ public class glavniEkran : MonoBehaviour
 	/// </summary>
 	private IEnumerator PrekiniPaPustiAnim(int arg)
 	{
-		Poljubac.SetActive(value: false);
-		poklonKutija.SetActive(value: false);
-		SobeTutorijali[12].SetActive(value: false);
-		Pokloni[0].SetActive(value: false);
-		Pokloni[1].SetActive(value: false);
-		Pokloni[2].SetActive(value: false);
+		Poljubac.SetActive(false);
+		poklonKutija.SetActive(false);
+		SobeTutorijali[12].SetActive(false);
+		Pokloni[0].SetActive(false);
+		Pokloni[1].SetActive(false);
+		Pokloni[2].SetActive(false);
 		yield return new WaitForSeconds(0.01f);
 		SkriptaMacka.PremiumAnimacije(arg);
 	}
@@ -968,26 +968,26 @@ public class glavniEkran : MonoBehaviour
 	private IEnumerator PosaljiPoljubac()
 	{
 		yield return new WaitForSeconds(0.5f);
-		Poljubac.SetActive(value: true);
+		Poljubac.SetActive(true);
 		StartCoroutine("UgasiPoljubac");
 	}
 
 	private IEnumerator UgasiPoljubac()
 	{
 		yield return new WaitForSeconds(2f);
-		Poljubac.SetActive(value: false);
+		Poljubac.SetActive(false);
 	}
 
 	private IEnumerator UgasiOblak()
 	{
 		yield return new WaitForSeconds(2f);
-		OblacicGladnaMacka.SetActive(value: false);
+		OblacicGladnaMacka.SetActive(false);
 	}
 
 	private IEnumerator RukaNaKutiju()
 	{
 		yield return new WaitForSeconds(1f);
-		SobeTutorijali[12].SetActive(value: true);
+		SobeTutorijali[12].SetActive(true);
 	}
 
 	/// <summary>
@@ -1017,7 +1017,7 @@ public class glavniEkran : MonoBehaviour
 		yield return new WaitForSeconds(2f);
 		if (GameObject.Find("SpavanjeRoom") != null)
 		{
-			SpavanjeGame.SetActive(value: true);
+			SpavanjeGame.SetActive(true);
 		}
 		yield return new WaitForSeconds(2f);
 	}
@@ -1057,10 +1057,10 @@ public class glavniEkran : MonoBehaviour
 	{
 		if (sobiche != 0 && poklonKutija.activeInHierarchy)
 		{
-			poklonKutija.SetActive(value: false);
+			poklonKutija.SetActive(false);
 		}
-		SijalicaOnOFF[0].SetActive(value: true);
-		SijalicaOnOFF[1].SetActive(value: false);
+		SijalicaOnOFF[0].SetActive(true);
+		SijalicaOnOFF[1].SetActive(false);
 		Debug.Log("Palim sobu " + sobiche);
 		trenutnaSoba = sobiche;
 		KontrolaMacke.klavirSoba = sobiche == 7;
@@ -1085,63 +1085,63 @@ public class glavniEkran : MonoBehaviour
 		{
 			for (int i = 0; i < SobeTutorijali.Length; i++)
 			{
-				SobeTutorijali[i].SetActive(value: false);
+				SobeTutorijali[i].SetActive(false);
 			}
 			for (int j = 0; j < DugmiciDole.Length; j++)
 			{
-				DugmiciDole[j].SetActive(value: true);
-				DugmiciDoleIznad[j].SetActive(value: false);
+				DugmiciDole[j].SetActive(true);
+				DugmiciDoleIznad[j].SetActive(false);
 				// DugmiciDesno is indexed with DugmiciDole's indices here, so it must have at
 				// least as many entries.
-				DugmiciDesno[j].SetActive(value: true);
+				DugmiciDesno[j].SetActive(true);
 			}
 		}
 		if (sobiche == 0 && PlayerPrefs.HasKey("tutorijal"))
 		{
 			for (int k = 0; k < DugmiciDoleIznad.Length; k++)
 			{
-				DugmiciDoleIznad[k].SetActive(value: false);
+				DugmiciDoleIznad[k].SetActive(false);
 			}
-			DugmiciDoleIznad[0].SetActive(value: true);
+			DugmiciDoleIznad[0].SetActive(true);
 		}
 		else if (sobiche == 1)
 		{
 			for (int l = 0; l < DugmiciDoleIznad.Length; l++)
 			{
-				DugmiciDoleIznad[l].SetActive(value: false);
+				DugmiciDoleIznad[l].SetActive(false);
 			}
-			DugmiciDoleIznad[4].SetActive(value: true);
+			DugmiciDoleIznad[4].SetActive(true);
 		}
 		else if (sobiche == 2)
 		{
 			for (int m = 0; m < DugmiciDoleIznad.Length; m++)
 			{
-				DugmiciDoleIznad[m].SetActive(value: false);
+				DugmiciDoleIznad[m].SetActive(false);
 			}
-			DugmiciDoleIznad[1].SetActive(value: true);
+			DugmiciDoleIznad[1].SetActive(true);
 		}
 		else if (sobiche == 3)
 		{
 			for (int n = 0; n < DugmiciDoleIznad.Length; n++)
 			{
-				DugmiciDoleIznad[n].SetActive(value: false);
+				DugmiciDoleIznad[n].SetActive(false);
 			}
-			DugmiciDoleIznad[2].SetActive(value: true);
+			DugmiciDoleIznad[2].SetActive(true);
 		}
 		else if (sobiche == 4)
 		{
 			for (int num = 0; num < DugmiciDoleIznad.Length; num++)
 			{
-				DugmiciDoleIznad[num].SetActive(value: false);
+				DugmiciDoleIznad[num].SetActive(false);
 			}
-			DugmiciDoleIznad[3].SetActive(value: true);
+			DugmiciDoleIznad[3].SetActive(true);
 		}
 		// Recording buttons 2 and 4 stay hidden on devices where Everyplay recording is
 		// unsupported. Otherwise this code would show them again.
 		if (!kamcorde)
 		{
-			DugmiciDesno[2].SetActive(value: false);
-			DugmiciDesno[4].SetActive(value: false);
+			DugmiciDesno[2].SetActive(false);
+			DugmiciDesno[4].SetActive(false);
 		}
 		if (sobiche == 0)
 		{
@@ -1155,53 +1155,53 @@ public class glavniEkran : MonoBehaviour
 			if (!Svetlo)
 			{
 				MackaCela.localPosition = new Vector3(0f, 0.16f, 0f);
-				SpavanjeGame.SetActive(value: false);
+				SpavanjeGame.SetActive(false);
 				Svetlo = false;
 				SkriptaMacka.PremiumAnimacije(1);
 				RenderSettings.ambientLight = Color.white;
 				MackaCela.localPosition = Vector3.zero;
-				SijalicaOnOFF[0].SetActive(value: true);
-				SijalicaOnOFF[1].SetActive(value: false);
+				SijalicaOnOFF[0].SetActive(true);
+				SijalicaOnOFF[1].SetActive(false);
 			}
 			else
 			{
-				SijalicaOnOFF[0].SetActive(value: false);
-				SijalicaOnOFF[1].SetActive(value: true);
+				SijalicaOnOFF[0].SetActive(false);
+				SijalicaOnOFF[1].SetActive(true);
 			}
-			OblacicGladnaMacka.SetActive(value: false);
+			OblacicGladnaMacka.SetActive(false);
 		}
 		else if (sobiche == 6)
 		{
 			for (int num2 = 0; num2 < DugmiciDole.Length; num2++)
 			{
-				DugmiciDole[num2].SetActive(value: false);
-				DugmiciDesno[num2].SetActive(value: false);
+				DugmiciDole[num2].SetActive(false);
+				DugmiciDesno[num2].SetActive(false);
 			}
 			kontrolaZvuka.ZaustaviLoop(12);
 		}
 		else
 		{
-			SpavanjeGame.SetActive(value: false);
+			SpavanjeGame.SetActive(false);
 			Svetlo = false;
 			SkriptaMacka.PremiumAnimacije(1);
 			RenderSettings.ambientLight = Color.white;
 			MackaCela.localPosition = Vector3.zero;
-			OblacicGladnaMacka.SetActive(value: false);
+			OblacicGladnaMacka.SetActive(false);
 			kontrolaZvuka.ZaustaviLoop(12);
 		}
 		for (int num3 = 0; num3 < SobePozadine.Length; num3++)
 		{
 			if (num3 == sobiche)
 			{
-				AktivnaStanja[num3].SetActive(value: true);
-				SobePozadine[num3].SetActive(value: true);
-				SobeDugmiciEkrani[num3].SetActive(value: true);
+				AktivnaStanja[num3].SetActive(true);
+				SobePozadine[num3].SetActive(true);
+				SobeDugmiciEkrani[num3].SetActive(true);
 			}
 			else
 			{
-				AktivnaStanja[num3].SetActive(value: false);
-				SobePozadine[num3].SetActive(value: false);
-				SobeDugmiciEkrani[num3].SetActive(value: false);
+				AktivnaStanja[num3].SetActive(false);
+				SobePozadine[num3].SetActive(false);
+				SobeDugmiciEkrani[num3].SetActive(false);
 			}
 		}
 		// This runs after the room objects are switched. The bedroom always leaves the cat
@@ -1224,7 +1224,7 @@ public class glavniEkran : MonoBehaviour
 	private IEnumerator UpaliOblakTutorijalPRVI()
 	{
 		yield return new WaitForSeconds(2f);
-		SobeTutorijali[0].SetActive(value: true);
+		SobeTutorijali[0].SetActive(true);
 	}
 
 	private IEnumerator UgasiTutzaMiniGames()
@@ -1233,7 +1233,7 @@ public class glavniEkran : MonoBehaviour
 		int num = 0;
 		while (num < SobeTutorijali.Length)
 		{
-			SobeTutorijali[num].SetActive(value: false);
+			SobeTutorijali[num].SetActive(false);
 			num++;
 		}
 	}
@@ -1242,10 +1242,10 @@ public class glavniEkran : MonoBehaviour
 	{
 		for (int i = 0; i < SobeTutorijali.Length; i++)
 		{
-			SobeTutorijali[i].SetActive(value: false);
+			SobeTutorijali[i].SetActive(false);
 		}
-		SobeTutorijali[10].SetActive(value: true);
-		SobeTutorijali[11].SetActive(value: true);
+		SobeTutorijali[10].SetActive(true);
+		SobeTutorijali[11].SetActive(true);
 		StartCoroutine("UgasiTutzaMiniGames");
 	}
 
@@ -1253,9 +1253,9 @@ public class glavniEkran : MonoBehaviour
 	{
 		for (int i = 0; i < SobeTutorijali.Length; i++)
 		{
-			SobeTutorijali[i].SetActive(value: false);
+			SobeTutorijali[i].SetActive(false);
 		}
-		SobeTutorijali[14].SetActive(value: true);
+		SobeTutorijali[14].SetActive(true);
 		StartCoroutine("UgasiTutzaKlavir");
 	}
 
@@ -1265,7 +1265,7 @@ public class glavniEkran : MonoBehaviour
 		int num = 0;
 		while (num < SobeTutorijali.Length)
 		{
-			SobeTutorijali[num].SetActive(value: false);
+			SobeTutorijali[num].SetActive(false);
 			num++;
 		}
 	}
@@ -1275,10 +1275,10 @@ public class glavniEkran : MonoBehaviour
 		Debug.Log("Prima poruku");
 		for (int i = 0; i < SobeTutorijali.Length; i++)
 		{
-			SobeTutorijali[i].SetActive(value: false);
+			SobeTutorijali[i].SetActive(false);
 		}
-		SobeTutorijali[13].SetActive(value: true);
-		SpavanjeGame.SetActive(value: false);
+		SobeTutorijali[13].SetActive(true);
+		SpavanjeGame.SetActive(false);
 		StopCoroutine("UpaliZZZ");
 		SkriptaMacka.OmoguciKlik();
 		kontrolaZvuka.ZaustaviLoop(12);
@@ -1291,10 +1291,10 @@ public class glavniEkran : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		if (KontrolaMacke.GladnaMacka)
 		{
-			OblacicGladnaMacka.SetActive(value: true);
+			OblacicGladnaMacka.SetActive(true);
 			SkriptaMacka.PremiumAnimacije(14);
 			yield return new WaitForSeconds(2f);
-			OblacicGladnaMacka.SetActive(value: false);
+			OblacicGladnaMacka.SetActive(false);
 		}
 	}
 
@@ -1307,7 +1307,7 @@ public class glavniEkran : MonoBehaviour
 	{
 		if (!PlayerPrefs.HasKey("tutorijal"))
 		{
-			dugmeSkipTutorijal.SetActive(value: true);
+			dugmeSkipTutorijal.SetActive(true);
 			aktivantutorijal = true;
 			switch (BrojSoba)
 			{
@@ -1315,50 +1315,50 @@ public class glavniEkran : MonoBehaviour
 			{
 				for (int k = 0; k < DugmiciLevo.Length; k++)
 				{
-					DugmiciLevo[k].SetActive(value: false);
+					DugmiciLevo[k].SetActive(false);
 				}
 				for (int num8 = 0; num8 < DugmiciDesno.Length; num8++)
 				{
-					DugmiciDesno[num8].SetActive(value: false);
+					DugmiciDesno[num8].SetActive(false);
 				}
 				for (int num9 = 0; num9 < SobeTutorijali.Length; num9++)
 				{
-					SobeTutorijali[num9].SetActive(value: false);
+					SobeTutorijali[num9].SetActive(false);
 				}
 				for (int num10 = 0; num10 < rukaPokazivac.Length; num10++)
 				{
-					rukaPokazivac[num10].SetActive(value: false);
+					rukaPokazivac[num10].SetActive(false);
 				}
 				if (!nijeTutorijal)
 				{
 					nijeTutorijal = true;
-					DugmiciDole[2].SetActive(value: true);
-					DugmiciDoleIznad[2].SetActive(value: true);
-					SobeTutorijali[BrojSoba].SetActive(value: true);
-					rukaPokazivac[BrojSoba].SetActive(value: true);
-					DugmiciDoleIznad[0].SetActive(value: false);
+					DugmiciDole[2].SetActive(true);
+					DugmiciDoleIznad[2].SetActive(true);
+					SobeTutorijali[BrojSoba].SetActive(true);
+					rukaPokazivac[BrojSoba].SetActive(true);
+					DugmiciDoleIznad[0].SetActive(false);
 				}
 				else if (!prvaSobaTutorijal)
 				{
 					prvaSobaTutorijal = true;
-					DugmiciLevo[5].SetActive(value: true);
-					DugmiciDesno[0].SetActive(value: true);
-					DugmiciDoleIznad[1].SetActive(value: false);
-					DugmiciDole[0].SetActive(value: true);
-					DugmiciDoleIznad[0].SetActive(value: true);
-					SobeTutorijali[6].SetActive(value: true);
-					rukaPokazivac[3].SetActive(value: true);
+					DugmiciLevo[5].SetActive(true);
+					DugmiciDesno[0].SetActive(true);
+					DugmiciDoleIznad[1].SetActive(false);
+					DugmiciDole[0].SetActive(true);
+					DugmiciDoleIznad[0].SetActive(true);
+					SobeTutorijali[6].SetActive(true);
+					rukaPokazivac[3].SetActive(true);
 				}
 				else
 				{
 					KontrolaMacke.stomakZaTutorijal = true;
 					prvaSobaTutorijal = true;
-					DugmiciLevo[5].SetActive(value: true);
-					DugmiciDesno[0].SetActive(value: true);
-					DugmiciDole[0].SetActive(value: true);
-					DugmiciDoleIznad[0].SetActive(value: true);
-					SobeTutorijali[7].SetActive(value: true);
-					PetMe.SetActive(value: true);
+					DugmiciLevo[5].SetActive(true);
+					DugmiciDesno[0].SetActive(true);
+					DugmiciDole[0].SetActive(true);
+					DugmiciDoleIznad[0].SetActive(true);
+					SobeTutorijali[7].SetActive(true);
+					PetMe.SetActive(true);
 					KontrolaMacke.SpavaJojSe = false;
 				}
 				break;
@@ -1367,23 +1367,23 @@ public class glavniEkran : MonoBehaviour
 			{
 				for (int l = 0; l < DugmiciLevo.Length; l++)
 				{
-					DugmiciLevo[l].SetActive(value: false);
+					DugmiciLevo[l].SetActive(false);
 				}
 				for (int num11 = 0; num11 < DugmiciDesno.Length; num11++)
 				{
-					DugmiciDesno[num11].SetActive(value: false);
+					DugmiciDesno[num11].SetActive(false);
 				}
 				for (int num12 = 0; num12 < SobeTutorijali.Length; num12++)
 				{
-					SobeTutorijali[num12].SetActive(value: false);
+					SobeTutorijali[num12].SetActive(false);
 				}
 				for (int num13 = 0; num13 < rukaPokazivac.Length; num13++)
 				{
-					rukaPokazivac[num13].SetActive(value: false);
+					rukaPokazivac[num13].SetActive(false);
 				}
-				DugmiciDole[2].SetActive(value: true);
-				DugmiciDoleIznad[2].SetActive(value: true);
-				SobeTutorijali[1].SetActive(value: true);
+				DugmiciDole[2].SetActive(true);
+				DugmiciDoleIznad[2].SetActive(true);
+				SobeTutorijali[1].SetActive(true);
 				GameObject.Find("KontrolaMacke").SendMessage("PodesiKuhinjuZaTutorijal");
 				break;
 			}
@@ -1391,32 +1391,32 @@ public class glavniEkran : MonoBehaviour
 			{
 				for (int m = 0; m < DugmiciLevo.Length; m++)
 				{
-					DugmiciLevo[m].SetActive(value: false);
+					DugmiciLevo[m].SetActive(false);
 				}
 				for (int num14 = 0; num14 < DugmiciDesno.Length; num14++)
 				{
-					DugmiciDesno[num14].SetActive(value: false);
+					DugmiciDesno[num14].SetActive(false);
 				}
 				for (int num15 = 0; num15 < SobeTutorijali.Length; num15++)
 				{
-					SobeTutorijali[num15].SetActive(value: false);
+					SobeTutorijali[num15].SetActive(false);
 				}
 				for (int num16 = 0; num16 < rukaPokazivac.Length; num16++)
 				{
-					rukaPokazivac[num16].SetActive(value: false);
+					rukaPokazivac[num16].SetActive(false);
 				}
-				DugmiciDole[3].SetActive(value: true);
-				DugmiciDoleIznad[3].SetActive(value: true);
+				DugmiciDole[3].SetActive(true);
+				DugmiciDoleIznad[3].SetActive(true);
 				if (!kupatiloTutorijal)
 				{
 					kupatiloTutorijal = true;
-					SobeTutorijali[2].SetActive(value: true);
-					rukaPokazivac[1].SetActive(value: true);
+					SobeTutorijali[2].SetActive(true);
+					rukaPokazivac[1].SetActive(true);
 				}
 				else
 				{
 					SkriptaMacka.PodesiDaLiJePrljava();
-					SobeTutorijali[3].SetActive(value: true);
+					SobeTutorijali[3].SetActive(true);
 				}
 				break;
 			}
@@ -1424,71 +1424,71 @@ public class glavniEkran : MonoBehaviour
 			{
 				for (int n = 0; n < DugmiciLevo.Length; n++)
 				{
-					DugmiciLevo[n].SetActive(value: false);
+					DugmiciLevo[n].SetActive(false);
 				}
 				for (int num17 = 0; num17 < DugmiciDesno.Length; num17++)
 				{
-					DugmiciDesno[num17].SetActive(value: false);
+					DugmiciDesno[num17].SetActive(false);
 				}
 				for (int num18 = 0; num18 < SobeTutorijali.Length; num18++)
 				{
-					SobeTutorijali[num18].SetActive(value: false);
+					SobeTutorijali[num18].SetActive(false);
 				}
 				for (int num19 = 0; num19 < rukaPokazivac.Length; num19++)
 				{
-					rukaPokazivac[num19].SetActive(value: false);
+					rukaPokazivac[num19].SetActive(false);
 				}
-				DugmiciDole[1].SetActive(value: true);
-				DugmiciDoleIznad[1].SetActive(value: true);
+				DugmiciDole[1].SetActive(true);
+				DugmiciDoleIznad[1].SetActive(true);
 				if (!dressUpTutorijal)
 				{
 					dressUpTutorijal = true;
-					SobeTutorijali[4].SetActive(value: true);
-					rukaPokazivac[2].SetActive(value: true);
+					SobeTutorijali[4].SetActive(true);
+					rukaPokazivac[2].SetActive(true);
 				}
 				else
 				{
-					SobeTutorijali[5].SetActive(value: true);
+					SobeTutorijali[5].SetActive(true);
 				}
-				DugmiciLevo[5].SetActive(value: true);
-				DugmiciDesno[0].SetActive(value: true);
+				DugmiciLevo[5].SetActive(true);
+				DugmiciDesno[0].SetActive(true);
 				break;
 			}
 			case 1:
 			{
 				for (int num = 0; num < DugmiciLevo.Length; num++)
 				{
-					DugmiciLevo[num].SetActive(value: false);
+					DugmiciLevo[num].SetActive(false);
 				}
 				for (int num2 = 0; num2 < DugmiciDesno.Length; num2++)
 				{
-					DugmiciDesno[num2].SetActive(value: false);
+					DugmiciDesno[num2].SetActive(false);
 				}
 				for (int num3 = 0; num3 < SobeTutorijali.Length; num3++)
 				{
-					SobeTutorijali[num3].SetActive(value: false);
+					SobeTutorijali[num3].SetActive(false);
 				}
 				for (int num5 = 0; num5 < rukaPokazivac.Length; num5++)
 				{
-					rukaPokazivac[num5].SetActive(value: false);
+					rukaPokazivac[num5].SetActive(false);
 				}
-				DugmiciLevo[5].SetActive(value: true);
-				DugmiciDesno[0].SetActive(value: true);
-				DugmiciDesno[3].SetActive(value: true);
-				DugmiciDole[4].SetActive(value: true);
-				DugmiciDoleIznad[4].SetActive(value: true);
-				PetMe.SetActive(value: false);
+				DugmiciLevo[5].SetActive(true);
+				DugmiciDesno[0].SetActive(true);
+				DugmiciDesno[3].SetActive(true);
+				DugmiciDole[4].SetActive(true);
+				DugmiciDoleIznad[4].SetActive(true);
+				PetMe.SetActive(false);
 				if (!spavacasobaTutorijal)
 				{
 					spavacasobaTutorijal = true;
-					SobeTutorijali[8].SetActive(value: true);
-					rukaPokazivac[4].SetActive(value: true);
+					SobeTutorijali[8].SetActive(true);
+					rukaPokazivac[4].SetActive(true);
 					KontrolaMacke.SpavaJojSe = true;
 				}
 				else
 				{
-					SobeTutorijali[9].SetActive(value: true);
-					rukaPokazivac[5].SetActive(value: true);
+					SobeTutorijali[9].SetActive(true);
+					rukaPokazivac[5].SetActive(true);
 					// The second bedroom visit is the last tutorial step. The next UkljuciSobu
 					// call finishes the tutorial.
 					krajTutorijala = true;
@@ -1514,62 +1514,62 @@ public class glavniEkran : MonoBehaviour
 	{
 		Debug.Log("SKIPUJEM TUTORIJAL ili kraj istog");
 		aktivantutorijal = false;
-		PetMe.SetActive(value: false);
+		PetMe.SetActive(false);
 		for (int i = 0; i < DugmiciDoleIznad.Length; i++)
 		{
-			DugmiciDoleIznad[i].SetActive(value: true);
+			DugmiciDoleIznad[i].SetActive(true);
 		}
 		for (int j = 0; j < DugmiciLevo.Length; j++)
 		{
-			DugmiciLevo[j].SetActive(value: true);
+			DugmiciLevo[j].SetActive(true);
 		}
 		for (int k = 0; k < DugmiciDole.Length; k++)
 		{
-			DugmiciDole[k].SetActive(value: true);
+			DugmiciDole[k].SetActive(true);
 		}
 		for (int l = 0; l < DugmiciDesno.Length; l++)
 		{
-			DugmiciDesno[l].SetActive(value: true);
+			DugmiciDesno[l].SetActive(true);
 		}
 		for (int m = 0; m < SobeTutorijali.Length; m++)
 		{
-			SobeTutorijali[m].SetActive(value: false);
+			SobeTutorijali[m].SetActive(false);
 		}
 		for (int n = 0; n < AktivnaStanja.Length; n++)
 		{
-			AktivnaStanja[n].SetActive(value: false);
+			AktivnaStanja[n].SetActive(false);
 		}
 		for (int num = 0; num < SobePozadine.Length; num++)
 		{
-			SobePozadine[num].SetActive(value: false);
+			SobePozadine[num].SetActive(false);
 		}
 		for (int num2 = 0; num2 < SobeDugmiciEkrani.Length; num2++)
 		{
-			SobeDugmiciEkrani[num2].SetActive(value: false);
+			SobeDugmiciEkrani[num2].SetActive(false);
 		}
 		for (int num3 = 0; num3 < rukaPokazivac.Length; num3++)
 		{
-			rukaPokazivac[num3].SetActive(value: false);
+			rukaPokazivac[num3].SetActive(false);
 		}
 		if (!kamcorde)
 		{
-			DugmiciDesno[2].SetActive(value: false);
-			DugmiciDesno[4].SetActive(value: false);
+			DugmiciDesno[2].SetActive(false);
+			DugmiciDesno[4].SetActive(false);
 		}
-		dugmeSkipTutorijal.SetActive(value: false);
+		dugmeSkipTutorijal.SetActive(false);
 		if (Svetlo)
 		{
 			Svetlo = false;
 			KontrolaMacke.DaliSpava = false;
 			StopCoroutine("UpaliZZZ");
 			SkriptaMacka.OmoguciKlik();
-			SpavanjeGame.SetActive(value: false);
+			SpavanjeGame.SetActive(false);
 			RenderSettings.ambientLight = Color.white;
 			SkriptaMacka.PremiumAnimacije(8);
 		}
-		AktivnaStanja[0].SetActive(value: true);
-		SobePozadine[0].SetActive(value: true);
-		SobeDugmiciEkrani[0].SetActive(value: true);
+		AktivnaStanja[0].SetActive(true);
+		SobePozadine[0].SetActive(true);
+		SobeDugmiciEkrani[0].SetActive(true);
 		prethodnaSoba = 0;
 		PodesiDugmice();
 		PlayerPrefs.SetInt("EnergijaSpavacaSoba", 85);
@@ -1584,7 +1584,7 @@ public class glavniEkran : MonoBehaviour
 		SkriptaMacka.PodesiDaLiJePrljava();
 		KontrolaMacke.DaLiJeOkupana = false;
 		KontrolaMacke.PojeoHranu = false;
-		tryTheseEkran.SetActive(value: true);
+		tryTheseEkran.SetActive(true);
 	}
 
 	/// <summary>
@@ -1655,7 +1655,7 @@ public class glavniEkran : MonoBehaviour
 			Igraj();
 		}
 		MeniCarolsGore = true;
-		PadajuciAnim.SetBool("JesteGore", value: true);
+		PadajuciAnim.SetBool("JesteGore", true);
 		StrelicaPadajuci.localScale = new Vector3(2f, 2f, 2f);
 	}
 
