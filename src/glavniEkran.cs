@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Xml;
 using ArabicSupport;
@@ -186,15 +185,15 @@ public class glavniEkran : MonoBehaviour
 		}
 		// Glasses index 0 or higher selects an entry in naocare. A negative value shows none. A
 		// missing key reads as 0, which shows the first pair.
-		int @int = PlayerPrefs.GetInt("naocare");
-		if (@int >= 0)
+		int kojeNaocare = PlayerPrefs.GetInt("naocare");
+		if (kojeNaocare >= 0)
 		{
-			naocare[@int].SetActive(true);
+			naocare[kojeNaocare].SetActive(true);
 		}
-		int int2 = PlayerPrefs.GetInt("odelo");
+		int kojeOdelo = PlayerPrefs.GetInt("odelo");
 		// The outfit texture is loaded by number from Resources/Odela. If no texture matches, the
 		// cast yields null.
-		Odelo.mainTexture = Resources.Load("Odela/Textura" + int2.ToString()) as Texture;
+		Odelo.mainTexture = Resources.Load("Odela/Textura" + kojeOdelo) as Texture;
 	}
 
 	private void PodesiRate()
@@ -213,37 +212,37 @@ public class glavniEkran : MonoBehaviour
 	/// </summary>
 	public void PodesiDugmice()
 	{
-		float num;
-		float num2;
+		float levo;
+		float desno;
 		if (Screen.width > Screen.height)
 		{
-			num = HudCamera.ScreenToWorldPoint(new Vector3(Screen.width / 2 - Screen.height / 2, 0f, 0f)).x;
-			num2 = HudCamera.ScreenToWorldPoint(new Vector3(Screen.width / 2 + Screen.height / 2, 0f, 0f)).x;
+			levo = HudCamera.ScreenToWorldPoint(new Vector3(Screen.width / 2 - Screen.height / 2, 0f, 0f)).x;
+			desno = HudCamera.ScreenToWorldPoint(new Vector3(Screen.width / 2 + Screen.height / 2, 0f, 0f)).x;
 		}
 		else
 		{
-			num = HudCamera.ScreenToWorldPoint(new Vector3(0f, 0f, 0f)).x;
-			num2 = HudCamera.ScreenToWorldPoint(new Vector3(Screen.width, 0f, 0f)).x;
+			levo = HudCamera.ScreenToWorldPoint(new Vector3(0f, 0f, 0f)).x;
+			desno = HudCamera.ScreenToWorldPoint(new Vector3(Screen.width, 0f, 0f)).x;
 		}
-		float num3 = (num2 - num) / 5f;
+		float sirinaKolone = (desno - levo) / 5f;
 		for (int i = 0; i < DugmiciDole.Length; i++)
 		{
-			DugmiciDole[i].transform.position = new Vector3(num + num3 / 2f + (float)i * num3, DugmiciDole[i].transform.position.y, DugmiciDole[i].transform.position.z);
-			DugmiciDoleIznad[i].transform.position = new Vector3(num + num3 / 2f + (float)i * num3, DugmiciDoleIznad[i].transform.position.y, DugmiciDoleIznad[i].transform.position.z);
+			DugmiciDole[i].transform.position = new Vector3(levo + sirinaKolone / 2f + i * sirinaKolone, DugmiciDole[i].transform.position.y, DugmiciDole[i].transform.position.z);
+			DugmiciDoleIznad[i].transform.position = new Vector3(levo + sirinaKolone / 2f + i * sirinaKolone, DugmiciDoleIznad[i].transform.position.y, DugmiciDoleIznad[i].transform.position.z);
 		}
-		for (int j = 0; j < DugmiciLevo.Length; j++)
+		for (int i = 0; i < DugmiciLevo.Length; i++)
 		{
-			DugmiciLevo[j].transform.position = new Vector3(num + num3 / 2f, DugmiciLevo[j].transform.position.y, DugmiciLevo[j].transform.position.z);
+			DugmiciLevo[i].transform.position = new Vector3(levo + sirinaKolone / 2f, DugmiciLevo[i].transform.position.y, DugmiciLevo[i].transform.position.z);
 		}
 		// DugmiciLevo needs at least 11 entries. Entry 10 is moved next to the first column
 		// instead of centered in it.
-		DugmiciLevo[10].transform.position = new Vector3(num + num3 + 0.5f, DugmiciLevo[10].transform.position.y, DugmiciLevo[10].transform.position.z);
-		for (int k = 0; k < DugmiciDesno.Length; k++)
+		DugmiciLevo[10].transform.position = new Vector3(levo + sirinaKolone + 0.5f, DugmiciLevo[10].transform.position.y, DugmiciLevo[10].transform.position.z);
+		for (int i = 0; i < DugmiciDesno.Length; i++)
 		{
-			DugmiciDesno[k].transform.position = new Vector3(num + num3 / 2f + 4f * num3, DugmiciDesno[k].transform.position.y, DugmiciDesno[k].transform.position.z);
+			DugmiciDesno[i].transform.position = new Vector3(levo + sirinaKolone / 2f + 4f * sirinaKolone, DugmiciDesno[i].transform.position.y, DugmiciDesno[i].transform.position.z);
 		}
 		// DugmiciDesno needs at least 5 entries. Entry 4 sits one unit left of the right column.
-		DugmiciDesno[4].transform.position = new Vector3(num + num3 / 2f + 4f * num3 - 1f, DugmiciDesno[4].transform.position.y, DugmiciDesno[4].transform.position.z);
+		DugmiciDesno[4].transform.position = new Vector3(levo + sirinaKolone / 2f + 4f * sirinaKolone - 1f, DugmiciDesno[4].transform.position.y, DugmiciDesno[4].transform.position.z);
 		// Remembers whether Everyplay can record, so later calls to UkljuciSobu and KrajTutorijala
 		// keep the recording buttons hidden when it can't.
 		if (Everyplay.IsSupported() && Everyplay.IsRecordingSupported())
@@ -365,31 +364,31 @@ public class glavniEkran : MonoBehaviour
 		{
 			if (rez != string.Empty && !DressUpEkran.activeInHierarchy)
 			{
-				string text = RaycastFunct(Input.mousePosition);
-				if (rez == text)
+				string rez2 = RaycastFunct(Input.mousePosition);
+				if (rez == rez2)
 				{
-					if (text == "DugmeSobaIgra")
+					if (rez2 == "DugmeSobaIgra")
 					{
 						kontrolaZvuka.ZaustaviZvuk();
 						kontrolaZvuka.PustiZvuk(0);
 						UkljuciSobu(0);
 						prethodnaSoba = 0;
 					}
-					else if (text == "DugmeSpavacaSoba")
+					else if (rez2 == "DugmeSpavacaSoba")
 					{
 						kontrolaZvuka.ZaustaviZvuk();
 						kontrolaZvuka.PustiZvuk(0);
 						UkljuciSobu(1);
 						prethodnaSoba = 1;
 					}
-					else if (text == "DugmeDressUp")
+					else if (rez2 == "DugmeDressUp")
 					{
 						kontrolaZvuka.ZaustaviZvuk();
 						kontrolaZvuka.PustiZvuk(0);
 						UkljuciSobu(2);
 						prethodnaSoba = 2;
 					}
-					else if (text == "DugmeKuhinja")
+					else if (rez2 == "DugmeKuhinja")
 					{
 						kontrolaZvuka.ZaustaviZvuk();
 						kontrolaZvuka.PustiZvuk(0);
@@ -402,7 +401,7 @@ public class glavniEkran : MonoBehaviour
 							PlayerPrefs.SetString("KuhinjaDugme", "sadsa");
 						}
 					}
-					else if (text == "DugmeKupatilo")
+					else if (rez2 == "DugmeKupatilo")
 					{
 						kontrolaZvuka.ZaustaviZvuk();
 						kontrolaZvuka.PustiZvuk(0);
@@ -413,44 +412,44 @@ public class glavniEkran : MonoBehaviour
 							PlayerPrefs.SetString("KupatiloDugme", "sadsa");
 						}
 					}
-					else if (text == "DugmeKlavirSoba")
+					else if (rez2 == "DugmeKlavirSoba")
 					{
 						kontrolaZvuka.ZaustaviZvuk();
 						if (KontrolaMacke.DaliHoceDaSeIgra)
 						{
 							kontrolaZvuka.PustiZvuk(0);
-							StartCoroutine(upalisakasnjenjem(text));
+							StartCoroutine(upalisakasnjenjem(rez2));
 						}
 						else
 						{
 							SkriptaMacka.PremiumAnimacije(13);
 						}
 					}
-					else if (text == "DugmeBackSviranje")
+					else if (rez2 == "DugmeBackSviranje")
 					{
 						kontrolaZvuka.PustiZvuk(0);
-						StartCoroutine(upalisakasnjenjem(text));
+						StartCoroutine(upalisakasnjenjem(rez2));
 					}
-					else if (text == "PlayMusicDugme")
+					else if (rez2 == "PlayMusicDugme")
 					{
 						SkriptaMacka.PremiumAnimacije(1);
 						kontrolaZvuka.ZaustaviZvuk();
 						if (KontrolaMacke.DaliHoceDaSeIgra)
 						{
 							kontrolaZvuka.PustiZvuk(0);
-							StartCoroutine(upalisakasnjenjem(text));
+							StartCoroutine(upalisakasnjenjem(rez2));
 						}
 						else
 						{
 							SkriptaMacka.PremiumAnimacije(13);
 						}
 					}
-					else if (text == "DugmeBackCarols")
+					else if (rez2 == "DugmeBackCarols")
 					{
 						kontrolaZvuka.PustiZvuk(0);
-						StartCoroutine(upalisakasnjenjem(text));
+						StartCoroutine(upalisakasnjenjem(rez2));
 					}
-					else if (text == "ColCarrols")
+					else if (rez2 == "ColCarrols")
 					{
 						if (MeniCarolsGore)
 						{
@@ -465,7 +464,7 @@ public class glavniEkran : MonoBehaviour
 							StrelicaPadajuci.localScale = new Vector3(2f, 2f, 2f);
 						}
 					}
-					else if (text == "DugggmePesmaAktivna")
+					else if (rez2 == "DugggmePesmaAktivna")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						if (MeniCarolsGore)
@@ -481,59 +480,59 @@ public class glavniEkran : MonoBehaviour
 							StrelicaPadajuci.localScale = new Vector3(2f, 2f, 2f);
 						}
 					}
-					else if (text == "DugmePesma1")
+					else if (rez2 == "DugmePesma1")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						PustiPesmu(0, "dsad");
 					}
-					else if (text == "DugmePesma2")
+					else if (rez2 == "DugmePesma2")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						PustiPesmu(1, "dsad");
 					}
-					else if (text == "DugmePesma3")
+					else if (rez2 == "DugmePesma3")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						PustiPesmu(2, "dsad");
 					}
-					else if (text == "DugmePesma4")
+					else if (rez2 == "DugmePesma4")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						PustiPesmu(3, "dsad");
 					}
-					else if (text == "DugmePesma5")
+					else if (rez2 == "DugmePesma5")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						PustiPesmu(4, "dsad");
 					}
-					else if (text == "DugmePesma6")
+					else if (rez2 == "DugmePesma6")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						PustiPesmu(5, "dsad");
 					}
-					else if (text == "TryThesePosleTutorijala")
+					else if (rez2 == "TryThesePosleTutorijala")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						tryTheseEkran.SetActive(false);
 					}
-					else if (text == "KovcegDuggme")
+					else if (rez2 == "KovcegDuggme")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						Debug.Log("Kovceg Dugme");
 						watchVideoEkarn.SetActive(true);
 					}
-					else if (text == "DugmePotion")
+					else if (rez2 == "DugmePotion")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						Debug.Log("DugmePotion");
 						// A potion is spent only when the count is above zero. Receivers are found
 						// by name and skipped when absent from the scene.
-						int num = PlayerPrefs.GetInt("kolicinaPotoins");
-						if (num > 0)
+						int broj = PlayerPrefs.GetInt("kolicinaPotoins");
+						if (broj > 0)
 						{
-							num--;
-							PlayerPrefs.SetInt("kolicinaPotoins", num);
-							Debug.Log("DugmePotion " + num);
+							broj--;
+							PlayerPrefs.SetInt("kolicinaPotoins", broj);
+							Debug.Log("DugmePotion " + broj);
 							if (GameObject.Find("Dugmici") != null)
 							{
 								GameObject.Find("Dugmici").SendMessage("PopioPotionSpavacaSoba");
@@ -550,7 +549,7 @@ public class glavniEkran : MonoBehaviour
 							kontrolaZvuka.PustiZvuk(33);
 						}
 					}
-					else if (text == "DugmeSpavanje")
+					else if (rez2 == "DugmeSpavanje")
 					{
 						// Svetlo true means the room is dark and the cat is asleep, so this button
 						// turns the light back on. During the tutorial the same tap ends the
@@ -571,12 +570,12 @@ public class glavniEkran : MonoBehaviour
 								SkriptaMacka.OmoguciKlik();
 								SpavanjeGame.SetActive(false);
 								RenderSettings.ambientLight = Color.white;
-								int @int = PlayerPrefs.GetInt("EnergijaSpavacaSoba");
-								Debug.Log("*******ENERGIJA JE  ***** " + @int + "  a vraca se sa spavanja je  " + vracaSeSaSpavanja);
+								int energija = PlayerPrefs.GetInt("EnergijaSpavacaSoba");
+								Debug.Log("*******ENERGIJA JE  ***** " + energija + "  a vraca se sa spavanja je  " + vracaSeSaSpavanja);
 								// The cat wakes early with a complaint if energy is still under
 								// 100 and no "Muve" object exists. A cat returning from a finished
 								// sleep plays the wake-up animation 6.
-								if (@int < 100 && GameObject.Find("Muve") == null)
+								if (energija < 100 && GameObject.Find("Muve") == null)
 								{
 									SkriptaMacka.PremiumAnimacije(8);
 									kontrolaZvuka.PustiZvuk(32);
@@ -710,35 +709,35 @@ public class glavniEkran : MonoBehaviour
 							DaLiSpavaMacka = true;
 						}
 					}
-					else if (text == "MoreGamesDugme")
+					else if (rez2 == "MoreGamesDugme")
 					{
 						kontrolaZvuka.ZaustaviZvuk();
 						SkriptaMacka.PremiumAnimacije(1);
 						if (KontrolaMacke.DaliHoceDaSeIgra)
 						{
 							kontrolaZvuka.PustiZvuk(0);
-							StartCoroutine(upalisakasnjenjem(text));
+							StartCoroutine(upalisakasnjenjem(rez2));
 						}
 						else
 						{
 							SkriptaMacka.PremiumAnimacije(13);
 						}
 					}
-					else if (text == "KlupkoDugme")
+					else if (rez2 == "KlupkoDugme")
 					{
 						Debug.Log("KlupkoDugme");
 						SkriptaMacka.PremiumAnimacije(1);
 						kontrolaZvuka.ZaustaviZvuk();
 						StartCoroutine(PrekiniPaPustiAnim(34));
 					}
-					else if (text == "IgraDugme")
+					else if (rez2 == "IgraDugme")
 					{
 						Debug.Log("IgraDugme");
 						kontrolaZvuka.ZaustaviZvuk();
 						SkriptaMacka.PremiumAnimacije(1);
 						StartCoroutine(PrekiniPaPustiAnim(33));
 					}
-					else if (text == "PoljubacDugme")
+					else if (rez2 == "PoljubacDugme")
 					{
 						Debug.Log("PoljubacDugme");
 						kontrolaZvuka.ZaustaviZvuk();
@@ -749,7 +748,7 @@ public class glavniEkran : MonoBehaviour
 							StartCoroutine("PosaljiPoljubac");
 						}
 					}
-					else if (text == "PoklonDugme")
+					else if (rez2 == "PoklonDugme")
 					{
 						Debug.Log("PoklonDugme");
 						kontrolaZvuka.ZaustaviZvuk();
@@ -766,7 +765,7 @@ public class glavniEkran : MonoBehaviour
 							}
 						}
 					}
-					else if (text == "PoklonceCol")
+					else if (rez2 == "PoklonceCol")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						Debug.Log("Poklonce");
@@ -774,12 +773,12 @@ public class glavniEkran : MonoBehaviour
 						poklonKutija.SetActive(false);
 						// Range(0, 3) returns 0, 1 or 2. Values 1 and 2 pick gifts 0 and 1, and 0
 						// picks gift 2, so each gift has a one-in-three chance.
-						int num2 = UnityEngine.Random.Range(0, 3);
-						if (num2 == 1)
+						int kojiPoklon = Random.Range(0, 3);
+						if (kojiPoklon == 1)
 						{
 							Pokloni[0].SetActive(true);
 						}
-						else if (num2 == 2)
+						else if (kojiPoklon == 2)
 						{
 							Pokloni[1].SetActive(true);
 						}
@@ -788,7 +787,7 @@ public class glavniEkran : MonoBehaviour
 							Pokloni[2].SetActive(true);
 						}
 					}
-					else if (text == "DugmeSettings")
+					else if (rez2 == "DugmeSettings")
 					{
 						// In the bedroom, a running sleep sound and animation are left alone when
 						// settings opens.
@@ -800,7 +799,7 @@ public class glavniEkran : MonoBehaviour
 						kontrolaZvuka.PustiZvuk(0);
 						GameObject.Find("KontrolaEkrana").SendMessage("UpaliEkran", 7);
 					}
-					else if (text == "DugmmeSnimanje")
+					else if (rez2 == "DugmmeSnimanje")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						// Recording toggles on the static DaLiSnimaKamkorde, so the state survives
@@ -823,51 +822,51 @@ public class glavniEkran : MonoBehaviour
 							ikonicaKamera.GetComponent<SpriteRenderer>().color = Color.black;
 							Debug.Log("Zavrsio Snimanje");
 							Everyplay.StopRecording();
-							// Shared clips get a random English caption, or a localized text from
+							// Shared clips get a random English caption, or a localized rez2 from
 							// xmlParser for other languages.
 							if (PlayerPrefs.GetString("jezik") == "Engleski")
 							{
-								Everyplay.SetMetadata("Kitty", NaziviKlipova[UnityEngine.Random.Range(0, NaziviKlipova.Length)].ToString());
+								Everyplay.SetMetadata("Kitty", NaziviKlipova[Random.Range(0, NaziviKlipova.Length)]);
 							}
 							else
 							{
-								Everyplay.SetMetadata("Kitty", xml.VratiTekst().ToString());
+								Everyplay.SetMetadata("Kitty", xml.VratiTekst());
 							}
 							// An Android-only call on the current activity made before the
 							// Everyplay screen opens.
-							using (AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+							using (AndroidJavaClass pluginClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 							{
-								using AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity");
-								androidJavaObject.Call("OnemoguciResume", "sadsad");
+								using AndroidJavaObject plugin = pluginClass.GetStatic<AndroidJavaObject>("currentActivity");
+								plugin.Call("OnemoguciResume", "sadsad");
 							}
 							Everyplay.ShowSharingModal();
 						}
 					}
-					else if (text == "DugmmePlay")
+					else if (rez2 == "DugmmePlay")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						Debug.Log("DugmePlay");
-						using (AndroidJavaClass androidJavaClass2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+						using (AndroidJavaClass pluginClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 						{
-							using AndroidJavaObject androidJavaObject2 = androidJavaClass2.GetStatic<AndroidJavaObject>("currentActivity");
-							androidJavaObject2.Call("OnemoguciResume", "sadsad");
+							using AndroidJavaObject plugin = pluginClass.GetStatic<AndroidJavaObject>("currentActivity");
+							plugin.Call("OnemoguciResume", "sadsad");
 						}
 						Everyplay.Show();
 					}
-					else if (text == "DugmmeSkip")
+					else if (rez2 == "DugmmeSkip")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						Debug.Log("DugmeSkip");
 						PlayerPrefs.SetString("tutorijal", "sadsadasdsad");
 						KrajTutorijala();
 					}
-					else if (text == "DuugmmeClose")
+					else if (rez2 == "DuugmmeClose")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						Debug.Log("DuugmmeClose " + prethodnaSoba);
 						UkljuciSobu(prethodnaSoba);
 					}
-					else if (text == "DugmeInApp")
+					else if (rez2 == "DugmeInApp")
 					{
 						kontrolaZvuka.PustiZvuk(0);
 						Debug.Log("DugmmeInApp ");
@@ -876,7 +875,7 @@ public class glavniEkran : MonoBehaviour
 							GameObject.Find("Komunikacija").SendMessage("KupiInApp", "ssss");
 						}
 					}
-					else if (text == "Krevet")
+					else if (rez2 == "Krevet")
 					{
 						kontrolaZvuka.PustiZvuk(24);
 					}
@@ -1087,52 +1086,52 @@ public class glavniEkran : MonoBehaviour
 			{
 				SobeTutorijali[i].SetActive(false);
 			}
-			for (int j = 0; j < DugmiciDole.Length; j++)
+			for (int i = 0; i < DugmiciDole.Length; i++)
 			{
-				DugmiciDole[j].SetActive(true);
-				DugmiciDoleIznad[j].SetActive(false);
+				DugmiciDole[i].SetActive(true);
+				DugmiciDoleIznad[i].SetActive(false);
 				// DugmiciDesno is indexed with DugmiciDole's indices here, so it must have at
 				// least as many entries.
-				DugmiciDesno[j].SetActive(true);
+				DugmiciDesno[i].SetActive(true);
 			}
 		}
 		if (sobiche == 0 && PlayerPrefs.HasKey("tutorijal"))
 		{
-			for (int k = 0; k < DugmiciDoleIznad.Length; k++)
+			for (int i = 0; i < DugmiciDoleIznad.Length; i++)
 			{
-				DugmiciDoleIznad[k].SetActive(false);
+				DugmiciDoleIznad[i].SetActive(false);
 			}
 			DugmiciDoleIznad[0].SetActive(true);
 		}
 		else if (sobiche == 1)
 		{
-			for (int l = 0; l < DugmiciDoleIznad.Length; l++)
+			for (int i = 0; i < DugmiciDoleIznad.Length; i++)
 			{
-				DugmiciDoleIznad[l].SetActive(false);
+				DugmiciDoleIznad[i].SetActive(false);
 			}
 			DugmiciDoleIznad[4].SetActive(true);
 		}
 		else if (sobiche == 2)
 		{
-			for (int m = 0; m < DugmiciDoleIznad.Length; m++)
+			for (int i = 0; i < DugmiciDoleIznad.Length; i++)
 			{
-				DugmiciDoleIznad[m].SetActive(false);
+				DugmiciDoleIznad[i].SetActive(false);
 			}
 			DugmiciDoleIznad[1].SetActive(true);
 		}
 		else if (sobiche == 3)
 		{
-			for (int n = 0; n < DugmiciDoleIznad.Length; n++)
+			for (int i = 0; i < DugmiciDoleIznad.Length; i++)
 			{
-				DugmiciDoleIznad[n].SetActive(false);
+				DugmiciDoleIznad[i].SetActive(false);
 			}
 			DugmiciDoleIznad[2].SetActive(true);
 		}
 		else if (sobiche == 4)
 		{
-			for (int num = 0; num < DugmiciDoleIznad.Length; num++)
+			for (int i = 0; i < DugmiciDoleIznad.Length; i++)
 			{
-				DugmiciDoleIznad[num].SetActive(false);
+				DugmiciDoleIznad[i].SetActive(false);
 			}
 			DugmiciDoleIznad[3].SetActive(true);
 		}
@@ -1172,10 +1171,10 @@ public class glavniEkran : MonoBehaviour
 		}
 		else if (sobiche == 6)
 		{
-			for (int num2 = 0; num2 < DugmiciDole.Length; num2++)
+			for (int i = 0; i < DugmiciDole.Length; i++)
 			{
-				DugmiciDole[num2].SetActive(false);
-				DugmiciDesno[num2].SetActive(false);
+				DugmiciDole[i].SetActive(false);
+				DugmiciDesno[i].SetActive(false);
 			}
 			kontrolaZvuka.ZaustaviLoop(12);
 		}
@@ -1189,19 +1188,19 @@ public class glavniEkran : MonoBehaviour
 			OblacicGladnaMacka.SetActive(false);
 			kontrolaZvuka.ZaustaviLoop(12);
 		}
-		for (int num3 = 0; num3 < SobePozadine.Length; num3++)
+		for (int i = 0; i < SobePozadine.Length; i++)
 		{
-			if (num3 == sobiche)
+			if (i == sobiche)
 			{
-				AktivnaStanja[num3].SetActive(true);
-				SobePozadine[num3].SetActive(true);
-				SobeDugmiciEkrani[num3].SetActive(true);
+				AktivnaStanja[i].SetActive(true);
+				SobePozadine[i].SetActive(true);
+				SobeDugmiciEkrani[i].SetActive(true);
 			}
 			else
 			{
-				AktivnaStanja[num3].SetActive(false);
-				SobePozadine[num3].SetActive(false);
-				SobeDugmiciEkrani[num3].SetActive(false);
+				AktivnaStanja[i].SetActive(false);
+				SobePozadine[i].SetActive(false);
+				SobeDugmiciEkrani[i].SetActive(false);
 			}
 		}
 		// This runs after the room objects are switched. The bedroom always leaves the cat
@@ -1230,11 +1229,11 @@ public class glavniEkran : MonoBehaviour
 	private IEnumerator UgasiTutzaMiniGames()
 	{
 		yield return new WaitForSeconds(4f);
-		int num = 0;
-		while (num < SobeTutorijali.Length)
+		int i = 0;
+		while (i < SobeTutorijali.Length)
 		{
-			SobeTutorijali[num].SetActive(false);
-			num++;
+			SobeTutorijali[i].SetActive(false);
+			i++;
 		}
 	}
 
@@ -1262,11 +1261,11 @@ public class glavniEkran : MonoBehaviour
 	private IEnumerator UgasiTutzaKlavir()
 	{
 		yield return new WaitForSeconds(4f);
-		int num = 0;
-		while (num < SobeTutorijali.Length)
+		int i = 0;
+		while (i < SobeTutorijali.Length)
 		{
-			SobeTutorijali[num].SetActive(false);
-			num++;
+			SobeTutorijali[i].SetActive(false);
+			i++;
 		}
 	}
 
@@ -1313,21 +1312,21 @@ public class glavniEkran : MonoBehaviour
 			{
 			case 0:
 			{
-				for (int k = 0; k < DugmiciLevo.Length; k++)
+				for (int i = 0; i < DugmiciLevo.Length; i++)
 				{
-					DugmiciLevo[k].SetActive(false);
+					DugmiciLevo[i].SetActive(false);
 				}
-				for (int num8 = 0; num8 < DugmiciDesno.Length; num8++)
+				for (int i = 0; i < DugmiciDesno.Length; i++)
 				{
-					DugmiciDesno[num8].SetActive(false);
+					DugmiciDesno[i].SetActive(false);
 				}
-				for (int num9 = 0; num9 < SobeTutorijali.Length; num9++)
+				for (int i = 0; i < SobeTutorijali.Length; i++)
 				{
-					SobeTutorijali[num9].SetActive(false);
+					SobeTutorijali[i].SetActive(false);
 				}
-				for (int num10 = 0; num10 < rukaPokazivac.Length; num10++)
+				for (int i = 0; i < rukaPokazivac.Length; i++)
 				{
-					rukaPokazivac[num10].SetActive(false);
+					rukaPokazivac[i].SetActive(false);
 				}
 				if (!nijeTutorijal)
 				{
@@ -1365,21 +1364,21 @@ public class glavniEkran : MonoBehaviour
 			}
 			case 3:
 			{
-				for (int l = 0; l < DugmiciLevo.Length; l++)
+				for (int i = 0; i < DugmiciLevo.Length; i++)
 				{
-					DugmiciLevo[l].SetActive(false);
+					DugmiciLevo[i].SetActive(false);
 				}
-				for (int num11 = 0; num11 < DugmiciDesno.Length; num11++)
+				for (int i = 0; i < DugmiciDesno.Length; i++)
 				{
-					DugmiciDesno[num11].SetActive(false);
+					DugmiciDesno[i].SetActive(false);
 				}
-				for (int num12 = 0; num12 < SobeTutorijali.Length; num12++)
+				for (int i = 0; i < SobeTutorijali.Length; i++)
 				{
-					SobeTutorijali[num12].SetActive(false);
+					SobeTutorijali[i].SetActive(false);
 				}
-				for (int num13 = 0; num13 < rukaPokazivac.Length; num13++)
+				for (int i = 0; i < rukaPokazivac.Length; i++)
 				{
-					rukaPokazivac[num13].SetActive(false);
+					rukaPokazivac[i].SetActive(false);
 				}
 				DugmiciDole[2].SetActive(true);
 				DugmiciDoleIznad[2].SetActive(true);
@@ -1389,21 +1388,21 @@ public class glavniEkran : MonoBehaviour
 			}
 			case 4:
 			{
-				for (int m = 0; m < DugmiciLevo.Length; m++)
+				for (int i = 0; i < DugmiciLevo.Length; i++)
 				{
-					DugmiciLevo[m].SetActive(false);
+					DugmiciLevo[i].SetActive(false);
 				}
-				for (int num14 = 0; num14 < DugmiciDesno.Length; num14++)
+				for (int i = 0; i < DugmiciDesno.Length; i++)
 				{
-					DugmiciDesno[num14].SetActive(false);
+					DugmiciDesno[i].SetActive(false);
 				}
-				for (int num15 = 0; num15 < SobeTutorijali.Length; num15++)
+				for (int i = 0; i < SobeTutorijali.Length; i++)
 				{
-					SobeTutorijali[num15].SetActive(false);
+					SobeTutorijali[i].SetActive(false);
 				}
-				for (int num16 = 0; num16 < rukaPokazivac.Length; num16++)
+				for (int i = 0; i < rukaPokazivac.Length; i++)
 				{
-					rukaPokazivac[num16].SetActive(false);
+					rukaPokazivac[i].SetActive(false);
 				}
 				DugmiciDole[3].SetActive(true);
 				DugmiciDoleIznad[3].SetActive(true);
@@ -1422,21 +1421,21 @@ public class glavniEkran : MonoBehaviour
 			}
 			case 2:
 			{
-				for (int n = 0; n < DugmiciLevo.Length; n++)
+				for (int i = 0; i < DugmiciLevo.Length; i++)
 				{
-					DugmiciLevo[n].SetActive(false);
+					DugmiciLevo[i].SetActive(false);
 				}
-				for (int num17 = 0; num17 < DugmiciDesno.Length; num17++)
+				for (int i = 0; i < DugmiciDesno.Length; i++)
 				{
-					DugmiciDesno[num17].SetActive(false);
+					DugmiciDesno[i].SetActive(false);
 				}
-				for (int num18 = 0; num18 < SobeTutorijali.Length; num18++)
+				for (int i = 0; i < SobeTutorijali.Length; i++)
 				{
-					SobeTutorijali[num18].SetActive(false);
+					SobeTutorijali[i].SetActive(false);
 				}
-				for (int num19 = 0; num19 < rukaPokazivac.Length; num19++)
+				for (int i = 0; i < rukaPokazivac.Length; i++)
 				{
-					rukaPokazivac[num19].SetActive(false);
+					rukaPokazivac[i].SetActive(false);
 				}
 				DugmiciDole[1].SetActive(true);
 				DugmiciDoleIznad[1].SetActive(true);
@@ -1456,21 +1455,21 @@ public class glavniEkran : MonoBehaviour
 			}
 			case 1:
 			{
-				for (int num = 0; num < DugmiciLevo.Length; num++)
+				for (int i = 0; i < DugmiciLevo.Length; i++)
 				{
-					DugmiciLevo[num].SetActive(false);
+					DugmiciLevo[i].SetActive(false);
 				}
-				for (int num2 = 0; num2 < DugmiciDesno.Length; num2++)
+				for (int i = 0; i < DugmiciDesno.Length; i++)
 				{
-					DugmiciDesno[num2].SetActive(false);
+					DugmiciDesno[i].SetActive(false);
 				}
-				for (int num3 = 0; num3 < SobeTutorijali.Length; num3++)
+				for (int i = 0; i < SobeTutorijali.Length; i++)
 				{
-					SobeTutorijali[num3].SetActive(false);
+					SobeTutorijali[i].SetActive(false);
 				}
-				for (int num5 = 0; num5 < rukaPokazivac.Length; num5++)
+				for (int i = 0; i < rukaPokazivac.Length; i++)
 				{
-					rukaPokazivac[num5].SetActive(false);
+					rukaPokazivac[i].SetActive(false);
 				}
 				DugmiciLevo[5].SetActive(true);
 				DugmiciDesno[0].SetActive(true);
@@ -1519,37 +1518,37 @@ public class glavniEkran : MonoBehaviour
 		{
 			DugmiciDoleIznad[i].SetActive(true);
 		}
-		for (int j = 0; j < DugmiciLevo.Length; j++)
+		for (int i = 0; i < DugmiciLevo.Length; i++)
 		{
-			DugmiciLevo[j].SetActive(true);
+			DugmiciLevo[i].SetActive(true);
 		}
-		for (int k = 0; k < DugmiciDole.Length; k++)
+		for (int i = 0; i < DugmiciDole.Length; i++)
 		{
-			DugmiciDole[k].SetActive(true);
+			DugmiciDole[i].SetActive(true);
 		}
-		for (int l = 0; l < DugmiciDesno.Length; l++)
+		for (int i = 0; i < DugmiciDesno.Length; i++)
 		{
-			DugmiciDesno[l].SetActive(true);
+			DugmiciDesno[i].SetActive(true);
 		}
-		for (int m = 0; m < SobeTutorijali.Length; m++)
+		for (int i = 0; i < SobeTutorijali.Length; i++)
 		{
-			SobeTutorijali[m].SetActive(false);
+			SobeTutorijali[i].SetActive(false);
 		}
-		for (int n = 0; n < AktivnaStanja.Length; n++)
+		for (int i = 0; i < AktivnaStanja.Length; i++)
 		{
-			AktivnaStanja[n].SetActive(false);
+			AktivnaStanja[i].SetActive(false);
 		}
-		for (int num = 0; num < SobePozadine.Length; num++)
+		for (int i = 0; i < SobePozadine.Length; i++)
 		{
-			SobePozadine[num].SetActive(false);
+			SobePozadine[i].SetActive(false);
 		}
-		for (int num2 = 0; num2 < SobeDugmiciEkrani.Length; num2++)
+		for (int i = 0; i < SobeDugmiciEkrani.Length; i++)
 		{
-			SobeDugmiciEkrani[num2].SetActive(false);
+			SobeDugmiciEkrani[i].SetActive(false);
 		}
-		for (int num3 = 0; num3 < rukaPokazivac.Length; num3++)
+		for (int i = 0; i < rukaPokazivac.Length; i++)
 		{
-			rukaPokazivac[num3].SetActive(false);
+			rukaPokazivac[i].SetActive(false);
 		}
 		if (!kamcorde)
 		{
@@ -1615,8 +1614,8 @@ public class glavniEkran : MonoBehaviour
 		// only retriggers the dance and closes the menu.
 		if (trenutnaPesma != pesma)
 		{
-			string @string = PlayerPrefs.GetString("jezik");
-			TextAsset textAsset = (TextAsset)Resources.Load("Lokalizacija/" + @string);
+			string jezik = PlayerPrefs.GetString("jezik");
+			TextAsset textAsset = (TextAsset)Resources.Load("Lokalizacija/" + jezik);
 			XmlDocument xmlDocument = new XmlDocument();
 			xmlDocument.XmlResolver = null;
 			xmlDocument.LoadXml(textAsset.ToString());
@@ -1624,7 +1623,7 @@ public class glavniEkran : MonoBehaviour
 			ImePesme.text = xmlNode.ChildNodes[brojkeZaPesme[pesma]].InnerText;
 			// Arabic titles are passed through ArabicFixer so the text renders in the right shape
 			// and order in a TextMesh.
-			if (@string == "Arapski")
+			if (jezik == "Arapski")
 			{
 				ImePesme.text = ArabicFixer.Fix(ImePesme.text);
 			}
@@ -1665,31 +1664,31 @@ public class glavniEkran : MonoBehaviour
 	/// </summary>
 	private void Igraj()
 	{
-		int num = 0;
+		int anim = 0;
 		if (randPesme == 1)
 		{
 			if (!kojaAnimPesme)
 			{
-				num = 101;
+				anim = 101;
 				kojaAnimPesme = true;
 			}
 			else
 			{
-				num = 100;
+				anim = 100;
 				kojaAnimPesme = false;
 			}
 		}
 		else if (!kojaAnimPesme)
 		{
-			num = 100;
+			anim = 100;
 			kojaAnimPesme = true;
 		}
 		else
 		{
-			num = 101;
+			anim = 101;
 			kojaAnimPesme = false;
 		}
-		MackaAnim.SetInteger("MackaAnimacija", num);
+		MackaAnim.SetInteger("MackaAnimacija", anim);
 	}
 
 	/// <summary>
@@ -1716,7 +1715,7 @@ public class glavniEkran : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.1f);
 		int anim = 0;
-		randPesme = UnityEngine.Random.Range(0, 2);
+		randPesme = Random.Range(0, 2);
 		anim = ((randPesme != 1) ? 101 : 100);
 		MackaAnim.SetInteger("MackaAnimacija", 1);
 		yield return new WaitForSeconds(0.05f);
