@@ -36,27 +36,25 @@ public class IksOksXML : MonoBehaviour {
 				Tekstovi[i].GetComponent<Renderer>().material = NormalanMat;
 			}
         }
-		string jezik = PlayerPrefs.GetString("jezik");
-		string datoteka =jezik;
+		string datoteka = PlayerPrefs.GetString("jezik");
 		aset = Resources.Load("LokIksOksMasterMind/"+datoteka ) as TextAsset;
 		
         XmlDocument doc = new XmlDocument();
        
 		doc.LoadXml(aset.ToString());
-		int Koliko = doc.FirstChild.ChildNodes.Count;
 		
-		XmlNode node2 = doc.FirstChild;
+		XmlNode cvor = doc.FirstChild;
 		
 		// Some entries feed two labels, for example 107 fills both 4 and 5.
-		Tekstovi[0].text=node2.ChildNodes[103].InnerText;
-		Tekstovi[1].text=node2.ChildNodes[104].InnerText;
-		Tekstovi[2].text=node2.ChildNodes[105].InnerText;
-		Tekstovi[3].text=node2.ChildNodes[106].InnerText;
-		Tekstovi[4].text=node2.ChildNodes[107].InnerText;
-		Tekstovi[5].text=node2.ChildNodes[107].InnerText;
-		Tekstovi[6].text=node2.ChildNodes[108].InnerText;
-		Tekstovi[7].text=node2.ChildNodes[108].InnerText;
-		Tekstovi[8].text=node2.ChildNodes[109].InnerText;
+		Tekstovi[0].text=cvor.ChildNodes[103].InnerText;
+		Tekstovi[1].text=cvor.ChildNodes[104].InnerText;
+		Tekstovi[2].text=cvor.ChildNodes[105].InnerText;
+		Tekstovi[3].text=cvor.ChildNodes[106].InnerText;
+		Tekstovi[4].text=cvor.ChildNodes[107].InnerText;
+		Tekstovi[5].text=cvor.ChildNodes[107].InnerText;
+		Tekstovi[6].text=cvor.ChildNodes[108].InnerText;
+		Tekstovi[7].text=cvor.ChildNodes[108].InnerText;
+		Tekstovi[8].text=cvor.ChildNodes[109].InnerText;
 		
 		if(PlayerPrefs.GetString("jezik")=="Arapski"){
 			SrediArapski();

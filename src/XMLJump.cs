@@ -37,27 +37,25 @@ public class XMLJump : MonoBehaviour {
 			}
         }
 		// Mini-game texts are read from a separate file, the language name plus "Interfejs".
-		string jezik = PlayerPrefs.GetString("jezik")+"Interfejs";
-		string datoteka =jezik;
+		string datoteka = PlayerPrefs.GetString("jezik")+"Interfejs";
 		aset = Resources.Load("MiniGames/"+datoteka ) as TextAsset;
 		
         XmlDocument doc = new XmlDocument();
        
 		doc.LoadXml(aset.ToString());
-		int Koliko = doc.FirstChild.ChildNodes.Count;
 		
-		XmlNode node2 = doc.FirstChild;
+		XmlNode cvor = doc.FirstChild;
 		
 		// The numbers are child positions in that file, so they must match its entry order
 		// exactly.
-		Tekstovi[0].text=node2.ChildNodes[39].InnerText;
-		Tekstovi[1].text=node2.ChildNodes[35].InnerText;
-		Tekstovi[2].text=node2.ChildNodes[36].InnerText;
-		Tekstovi[3].text=node2.ChildNodes[37].InnerText;
-		Tekstovi[4].text=node2.ChildNodes[61].InnerText;
-		Tekstovi[5].text=node2.ChildNodes[96].InnerText;
-		Tekstovi[6].text=node2.ChildNodes[97].InnerText;
-		Tekstovi[7].text=node2.ChildNodes[98].InnerText;
+		Tekstovi[0].text=cvor.ChildNodes[39].InnerText;
+		Tekstovi[1].text=cvor.ChildNodes[35].InnerText;
+		Tekstovi[2].text=cvor.ChildNodes[36].InnerText;
+		Tekstovi[3].text=cvor.ChildNodes[37].InnerText;
+		Tekstovi[4].text=cvor.ChildNodes[61].InnerText;
+		Tekstovi[5].text=cvor.ChildNodes[96].InnerText;
+		Tekstovi[6].text=cvor.ChildNodes[97].InnerText;
+		Tekstovi[7].text=cvor.ChildNodes[98].InnerText;
 
 		if(PlayerPrefs.GetString("jezik")=="Arapski"){
 			SrediArapski();

@@ -39,7 +39,6 @@ public class XMLMastermind : MonoBehaviour {
         aset = (TextAsset)Resources.Load("LokIksOksMasterMind/" + Ime);
         XmlDocument doc = new XmlDocument();
         doc.LoadXml(aset.ToString());
-        int brojacRadnji = doc.FirstChild.ChildNodes.Count;
         XmlNode cvor = doc.FirstChild;
         // Several labels share one node, e.g. 0 to 2 all use node 77; nodes 80, 83 and 103 to 109
         // are skipped.

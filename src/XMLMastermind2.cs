@@ -39,7 +39,6 @@ public class XMLMastermind2 : MonoBehaviour {
         aset = (TextAsset)Resources.Load("MiniGames/" + Ime);
         XmlDocument doc = new XmlDocument();
         doc.LoadXml(aset.ToString());
-        int brojacRadnji = doc.FirstChild.ChildNodes.Count;
         XmlNode cvor = doc.FirstChild;
         Tekstovi[0].text = cvor.ChildNodes[35].InnerText;
         Tekstovi[1].text = cvor.ChildNodes[35].InnerText;

@@ -36,24 +36,22 @@ public class XMLSpikes : MonoBehaviour {
 				Tekstovi[i].GetComponent<Renderer>().material = NormalanMat;
 			}
         }
-		string jezik = PlayerPrefs.GetString("jezik")+"Interfejs";
-		string datoteka =jezik;
+		string datoteka = PlayerPrefs.GetString("jezik")+"Interfejs";
 		aset = Resources.Load("MiniGames/"+datoteka ) as TextAsset;
 		
         XmlDocument doc = new XmlDocument();
        
 		doc.LoadXml(aset.ToString());
-		int Koliko = doc.FirstChild.ChildNodes.Count;
 		
-		XmlNode node2 = doc.FirstChild;
+		XmlNode cvor = doc.FirstChild;
 		
 		// At least 6 TextMesh entries are needed.
-		Tekstovi[0].text=node2.ChildNodes[39].InnerText;
-		Tekstovi[1].text=node2.ChildNodes[35].InnerText;
-		Tekstovi[2].text=node2.ChildNodes[36].InnerText;
-		Tekstovi[3].text=node2.ChildNodes[81].InnerText;
-		Tekstovi[4].text=node2.ChildNodes[53].InnerText;
-		Tekstovi[5].text=node2.ChildNodes[37].InnerText;
+		Tekstovi[0].text=cvor.ChildNodes[39].InnerText;
+		Tekstovi[1].text=cvor.ChildNodes[35].InnerText;
+		Tekstovi[2].text=cvor.ChildNodes[36].InnerText;
+		Tekstovi[3].text=cvor.ChildNodes[81].InnerText;
+		Tekstovi[4].text=cvor.ChildNodes[53].InnerText;
+		Tekstovi[5].text=cvor.ChildNodes[37].InnerText;
 
 		if(PlayerPrefs.GetString("jezik")=="Arapski"){
 			SrediArapski();

@@ -41,7 +41,6 @@ public class XMLWatchOut : MonoBehaviour {
         aset = (TextAsset)Resources.Load("MiniGames/" + Ime);
         XmlDocument doc = new XmlDocument();
         doc.LoadXml(aset.ToString());
-        int brojacRadnji = doc.FirstChild.ChildNodes.Count;
         XmlNode cvor = doc.FirstChild;
         // Node indices refer to the order of children under the root, so reordering the XML
         // changes which text appears.

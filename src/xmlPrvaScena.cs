@@ -71,14 +71,13 @@ public class xmlPrvaScena : MonoBehaviour {
         doc.LoadXml(aset.ToString());
 		// Texts are found by child position under the root, so reordering entries in any language
 		// file shifts every label.
-		int brojac =doc.FirstChild.ChildNodes.Count;
-        XmlNode node2 = doc.FirstChild; 
-		TextMic.text=node2.ChildNodes[50].InnerText;
-		TextContinue.text=node2.ChildNodes[72].InnerText;
+        XmlNode cvor = doc.FirstChild; 
+		TextMic.text=cvor.ChildNodes[50].InnerText;
+		TextContinue.text=cvor.ChildNodes[72].InnerText;
 		// The first attribute of each entry is parsed as a uniform scale factor, for example "0.8"
 		// gives localScale (0.8, 0.8, 0.8); the files use a dot whatever the device's locale.
-		Velicina=float.Parse(node2.ChildNodes[72].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
-		Velicina2=float.Parse(node2.ChildNodes[50].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
+		Velicina=float.Parse(cvor.ChildNodes[72].Attributes[0].Value, CultureInfo.InvariantCulture);
+		Velicina2=float.Parse(cvor.ChildNodes[50].Attributes[0].Value, CultureInfo.InvariantCulture);
 		vec.x = Velicina;
 		vec.y = Velicina;
 		vec.z = Velicina;
