@@ -27,8 +27,7 @@ public class AchCounter : MonoBehaviour {
 		PlayerPrefs.SetInt("brojTicTac",brojTicTac);
 		// == fires only on the 50th play; the saved count keeps rising, so it never fires again.
 		if(brojTicTac == 50){
-			int ach = 0;
-			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", ach);
+			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", 0);
 		}
 	}
 	public void PovecajJump(){
@@ -36,8 +35,7 @@ public class AchCounter : MonoBehaviour {
 		Debug.Log("brojPaljenjajump "+brojJump);
 		PlayerPrefs.SetInt("brojJump",brojJump);
 		if(brojJump == 50){
-			int ach = 1;
-			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", ach);
+			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", 1);
 		}
 	}
 	public void PovecajSpikes(){
@@ -45,8 +43,7 @@ public class AchCounter : MonoBehaviour {
 		Debug.Log("brojPaljenjaspikes "+brojSpikes);
 		PlayerPrefs.SetInt("brojSpikes",brojSpikes);
 		if(brojSpikes == 50){
-			int ach = 2;
-			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", ach);
+			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", 2);
 		}
 	}
 	public void PovecajFlappy(){
@@ -54,8 +51,7 @@ public class AchCounter : MonoBehaviour {
 		Debug.Log("brojPaljenjaflappy "+brojFlappy);
 		PlayerPrefs.SetInt("brojFlappy",brojFlappy);
 		if(brojFlappy == 50){
-			int ach = 3;
-			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", ach);
+			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", 3);
 		}
 	}
 	public void PovecajFood(){
@@ -63,8 +59,7 @@ public class AchCounter : MonoBehaviour {
 		Debug.Log("brojPaljenjafood "+brojFood);
 		PlayerPrefs.SetInt("brojFood",brojFood);
 		if(brojFood == 50){
-			int ach = 4;
-			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", ach);
+			GameObject.Find("GooglePlay").SendMessage("OtkljucajAch", 4);
 		}
 	}
 }

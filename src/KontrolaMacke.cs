@@ -287,7 +287,7 @@ public class KontrolaMacke : MonoBehaviour
 			float x = hranaPosition.x;
 			float y = hranaPosition.y;
 			Hrana1.transform.position = new Vector3 (x, y, Hrana1.transform.position.z);
-			float Distance = Mathf.Abs ((float)Hrana1.transform.position.y - (float)UstaTacka.transform.position.y);
+			float Distance = Mathf.Abs (Hrana1.transform.position.y - UstaTacka.transform.position.y);
 			float distance00 = Vector2.Distance (new Vector2 (Hrana1.transform.position.x,Hrana1.transform.position.y), new Vector2 (UstaTacka.transform.position.x, UstaTacka.transform.position.y));
 			distance00 = Mathf.Abs (distance00);
 			if(kolikoDaJede==0){

@@ -27,8 +27,7 @@ public class creditsEkran : MonoBehaviour {
 			// Any press that hits a collider plays sound 0, even when it isn't the close button.
 			if(rez !=string.Empty)
 			{
-                int i = 0;
-                GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", i);
+                GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", 0);
 			}
 		}
 		else if(Input.GetMouseButtonUp(0) && rez !=string.Empty)

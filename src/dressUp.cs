@@ -171,8 +171,7 @@ public class dressUp : MonoBehaviour
         if (jednom == true)
         {
             jednom = false;
-            int broj = 0;
-            GameObject.Find("Glavni").SendMessage("ProveriTutorijal", broj);
+            GameObject.Find("Glavni").SendMessage("ProveriTutorijal", 0);
         }
     }
 

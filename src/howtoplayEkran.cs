@@ -92,8 +92,7 @@ public class howtoplayEkran : MonoBehaviour
             if (btn.name.Contains("Duugmme") || btn.name.Contains("CetrvtiDeoPlayGames") ||
                 btn.name.Contains("PetiDeoPlayGames") || btn.name.Contains("PlayPiano"))
             {
-                int zvuk = 0;
-                GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", zvuk);
+                GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", 0);
             }
         }
         else
