@@ -18,34 +18,27 @@ public class prvaScena : MonoBehaviour {
 			KontrolaEnergija.tutorijalUklj=true;
 
 			PlayerPrefs.SetString("PrviPut","sad");
-			int energija = 35;
-			PlayerPrefs.SetInt("EnergijaSpavacaSoba", energija);
+			PlayerPrefs.SetInt("EnergijaSpavacaSoba",35);
 			PlayerPrefs.SetString("StaroVremeSpavacaSoba",System.DateTime.Now.ToBinary().ToString());
 
 
-			int energijaigra = 35;
-			PlayerPrefs.SetInt("EnergijaSobaIgra",energijaigra);
+			PlayerPrefs.SetInt("EnergijaSobaIgra",35);
 			PlayerPrefs.SetString("StaroVremeSobaIgra",System.DateTime.Now.ToBinary().ToString());
 
-			int energijadress = 35;
-			PlayerPrefs.SetInt("EnergijaSobaDress",energijadress);
+			PlayerPrefs.SetInt("EnergijaSobaDress",35);
 			PlayerPrefs.SetString("StaroVremeSobaDress",System.DateTime.Now.ToBinary().ToString());
 
-			int energijakuhinja = 35;
-			PlayerPrefs.SetInt("EnergijaKuhinja",energijakuhinja);
+			PlayerPrefs.SetInt("EnergijaKuhinja",35);
 			PlayerPrefs.SetString("StaroVremeKuhinja",System.DateTime.Now.ToBinary().ToString());
 
-			int energijakupatilo = 35;
-			PlayerPrefs.SetInt("EnergijaKupatilo",energijakupatilo);
+			PlayerPrefs.SetInt("EnergijaKupatilo",35);
 			PlayerPrefs.SetString("StaroVremeKupatilo",System.DateTime.Now.ToBinary().ToString());
 
 			PlayerPrefs.SetInt("naocare",-1);
 
 			PlayerPrefs.SetString("OstavljenDaSpava","ne");
 
-			int starrate = PlayerPrefs.GetInt("rate");
-			int newrate = starrate + 1;
-			PlayerPrefs.SetInt("rate",newrate);
+			PlayerPrefs.SetInt("rate",PlayerPrefs.GetInt("rate") + 1);
 
 		}
 		else
@@ -53,8 +46,7 @@ public class prvaScena : MonoBehaviour {
 			int rate = PlayerPrefs.GetInt("rate");
 			PlayerPrefs.SetInt("sesija",rate+1);
 
-			int newrate = rate + 1;
-			PlayerPrefs.SetInt("rate",newrate);
+			PlayerPrefs.SetInt("rate",rate + 1);
 		}
 
 	}
