@@ -73,28 +73,28 @@ public class KontrolaEnergija : MonoBehaviour
 	/// Shows the saved percentages before Start applies the time spent away.
 	/// </summary>
 	void Awake() {
-		int storedscore = PlayerPrefs.GetInt ("EnergijaSpavacaSoba");
-		energijaSpavacaSobaText.text = storedscore.ToString() + "%";
-		energijaSpavacaSoba = storedscore;
+		int sacuvanaSpavaca = PlayerPrefs.GetInt ("EnergijaSpavacaSoba");
+		energijaSpavacaSobaText.text = sacuvanaSpavaca.ToString() + "%";
+		energijaSpavacaSoba = sacuvanaSpavaca;
 
 
-		int storedscore1 = PlayerPrefs.GetInt ("EnergijaSobaIgra");
-		energijaSobazaIgranjeText.text = storedscore1.ToString() + "%";
-		energijaSobaIgra = storedscore1;
+		int sacuvanaIgra = PlayerPrefs.GetInt ("EnergijaSobaIgra");
+		energijaSobazaIgranjeText.text = sacuvanaIgra.ToString() + "%";
+		energijaSobaIgra = sacuvanaIgra;
 
 
-		int storedscore2 = PlayerPrefs.GetInt ("EnergijaSobaDress");
-		energijaSobaDressText.text = storedscore2.ToString() + "%";
-		energijaSobaDress = storedscore2;
+		int sacuvanaDress = PlayerPrefs.GetInt ("EnergijaSobaDress");
+		energijaSobaDressText.text = sacuvanaDress.ToString() + "%";
+		energijaSobaDress = sacuvanaDress;
 
 
-		int storedscore3 = PlayerPrefs.GetInt ("EnergijaKuhinja");
-		energijaKuhinjaText.text = storedscore3.ToString() + "%";
-		energijaKuhinja = storedscore3;
+		int sacuvanaKuhinja = PlayerPrefs.GetInt ("EnergijaKuhinja");
+		energijaKuhinjaText.text = sacuvanaKuhinja.ToString() + "%";
+		energijaKuhinja = sacuvanaKuhinja;
 
-		int storedscore4 = PlayerPrefs.GetInt ("EnergijaKupatilo");
-		energijaKupatiloText.text = storedscore4.ToString() + "%";
-		energijaKupatilo = storedscore4;
+		int sacuvanaKupatilo = PlayerPrefs.GetInt ("EnergijaKupatilo");
+		energijaKupatiloText.text = sacuvanaKupatilo.ToString() + "%";
+		energijaKupatilo = sacuvanaKupatilo;
 	}
 
 	/// <summary>
@@ -102,27 +102,27 @@ public class KontrolaEnergija : MonoBehaviour
 	/// turns the tutorial flag off and resets the bath baseline.
 	/// </summary>
 	public void PodesiEnergijePrviPut() {
-		int storedscore = PlayerPrefs.GetInt ("EnergijaSpavacaSoba");
-		energijaSpavacaSobaText.text = storedscore.ToString() + "%";
-		energijaSpavacaSoba = storedscore;
+		int sacuvanaSpavaca = PlayerPrefs.GetInt ("EnergijaSpavacaSoba");
+		energijaSpavacaSobaText.text = sacuvanaSpavaca.ToString() + "%";
+		energijaSpavacaSoba = sacuvanaSpavaca;
 
-		int storedscore1 = PlayerPrefs.GetInt ("EnergijaSobaIgra");
-		energijaSobazaIgranjeText.text = storedscore1.ToString() + "%";
-		energijaSobaIgra = storedscore1;
-
-
-		int storedscore2 = PlayerPrefs.GetInt ("EnergijaSobaDress");
-		energijaSobaDressText.text = storedscore2.ToString() + "%";
-		energijaSobaDress = storedscore2;
+		int sacuvanaIgra = PlayerPrefs.GetInt ("EnergijaSobaIgra");
+		energijaSobazaIgranjeText.text = sacuvanaIgra.ToString() + "%";
+		energijaSobaIgra = sacuvanaIgra;
 
 
-		int storedscore3 = PlayerPrefs.GetInt ("EnergijaKuhinja");
-		energijaKuhinjaText.text = storedscore3.ToString() + "%";
-		energijaKuhinja = storedscore3;
+		int sacuvanaDress = PlayerPrefs.GetInt ("EnergijaSobaDress");
+		energijaSobaDressText.text = sacuvanaDress.ToString() + "%";
+		energijaSobaDress = sacuvanaDress;
 
-		int storedscore4 = PlayerPrefs.GetInt ("EnergijaKupatilo");
-		energijaKupatiloText.text = storedscore4.ToString() + "%";
-		energijaKupatilo = storedscore4;
+
+		int sacuvanaKuhinja = PlayerPrefs.GetInt ("EnergijaKuhinja");
+		energijaKuhinjaText.text = sacuvanaKuhinja.ToString() + "%";
+		energijaKuhinja = sacuvanaKuhinja;
+
+		int sacuvanaKupatilo = PlayerPrefs.GetInt ("EnergijaKupatilo");
+		energijaKupatiloText.text = sacuvanaKupatilo.ToString() + "%";
+		energijaKupatilo = sacuvanaKupatilo;
 
 		PodesiKadPalisIgricuSpavacaSoba ();
 		PodesiKadPalisIgriSobaIgra ();
@@ -1702,24 +1702,24 @@ public class KontrolaEnergija : MonoBehaviour
 					// may already have moved while the app was paused.
 					if (blokadaPriUlasku == true && tutorijalUklj == false)
 					{
-					int storedscore = PlayerPrefs.GetInt ("EnergijaSpavacaSoba");
-					energijaSpavacaSoba = storedscore;
+					int sacuvanaSpavaca = PlayerPrefs.GetInt ("EnergijaSpavacaSoba");
+					energijaSpavacaSoba = sacuvanaSpavaca;
 					PodesiKadPalisIgricuSpavacaSoba ();
 
-					int storedscore1 = PlayerPrefs.GetInt ("EnergijaSobaIgra");
-					energijaSobaIgra = storedscore1;
+					int sacuvanaIgra = PlayerPrefs.GetInt ("EnergijaSobaIgra");
+					energijaSobaIgra = sacuvanaIgra;
 					PodesiKadPalisIgriSobaIgra ();
 
-					int storedscore2 = PlayerPrefs.GetInt ("EnergijaSobaDress");
-					energijaSobaDress = storedscore2;
+					int sacuvanaDress = PlayerPrefs.GetInt ("EnergijaSobaDress");
+					energijaSobaDress = sacuvanaDress;
 					PodesiKadPalisIgricuDressSoba ();
 
-					int storedscore3 = PlayerPrefs.GetInt ("EnergijaKuhinja");
-					energijaKuhinja = storedscore3;
+					int sacuvanaKuhinja = PlayerPrefs.GetInt ("EnergijaKuhinja");
+					energijaKuhinja = sacuvanaKuhinja;
 					PodesiKadPalisIgricuKuhinja ();
 
-					int storedscore4 = PlayerPrefs.GetInt ("EnergijaKupatilo");
-					energijaKupatilo = storedscore4;
+					int sacuvanaKupatilo = PlayerPrefs.GetInt ("EnergijaKupatilo");
+					energijaKupatilo = sacuvanaKupatilo;
 					PodesiKadPalisIgricuKupatilo ();
 					}
 
