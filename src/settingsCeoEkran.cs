@@ -83,7 +83,7 @@ public class settingsCeoEkran : MonoBehaviour {
         int pom = 0;
         string pomIme = PlayerPrefs.GetString("jezik");
         // If no stored name matches, pom stays 0 and English is shown.
-        for (int i = 0; i < 19; i++)
+        for (int i = 0; i < ImenaLok.Length; i++)
         {
            
               if(ImenaLok[i] == pomIme)
@@ -126,10 +126,10 @@ public class settingsCeoEkran : MonoBehaviour {
         // Cycles through all 19 languages and wraps from 18 back to 0.
         BrojJezik++;
 
-        if (BrojJezik == 19)
+        if (BrojJezik == ImenaLok.Length)
             BrojJezik = 0;
 
-        for (int i = 0; i < 19; i++)
+        for (int i = 0; i < ImenaLok.Length; i++)
         {
               if (i == BrojJezik)
               {
