@@ -19,8 +19,8 @@ public class Muve : MonoBehaviour {
 
 		GameObject.Find("ZvuciSve").SendMessage("PustiLoop",14);
 
-		Color experimentalBoja=stroka.GetColor("_TintColor");
-		stroka.SetColor("_TintColor", new Color(experimentalBoja.r, experimentalBoja.g, experimentalBoja.b, 0.4f));
+		Color trenutnaBoja=stroka.GetColor("_TintColor");
+		stroka.SetColor("_TintColor", new Color(trenutnaBoja.r, trenutnaBoja.g, trenutnaBoja.b, 0.4f));
 
 		brojac=0;
 		muve.emissionRate=2;
@@ -56,9 +56,9 @@ public class Muve : MonoBehaviour {
 			brojac+=Time.deltaTime/3;
 			if(brojac<=1 && brojac>0)
 			{
-				Color experimentalBoja=stroka.GetColor("_TintColor");
+				Color trenutnaBoja=stroka.GetColor("_TintColor");
 
-		stroka.SetColor("_TintColor",Color.Lerp(stroka.GetColor("_TintColor"),new Color(experimentalBoja.r, experimentalBoja.g, experimentalBoja.b, 0),brojac));
+		stroka.SetColor("_TintColor",Color.Lerp(stroka.GetColor("_TintColor"),new Color(trenutnaBoja.r, trenutnaBoja.g, trenutnaBoja.b, 0),brojac));
 			}
 			else{
 		smanji=false;

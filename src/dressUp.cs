@@ -90,16 +90,16 @@ public class dressUp : MonoBehaviour
         {
             if (rez.Contains("Duggme"))
             {
-                string acc = RaycastFunct(Input.mousePosition);
+                string rez2 = RaycastFunct(Input.mousePosition);
 
-                if (rez == acc)
+                if (rez == rez2)
                 {
                     Debug.Log(rez);
-                    if (acc == "NaocareDuggme")
+                    if (rez2 == "NaocareDuggme")
                     {
                         ctrlZvuka.PustiZvuk(0);
                         PromeniNaocare();
-                    }else if (acc == "SkinDuggme")
+                    }else if (rez2 == "SkinDuggme")
                     {
                         ctrlZvuka.PustiZvuk(0);
                         PromeniOdelo();
