@@ -287,9 +287,8 @@ public class KontrolaMacke : MonoBehaviour
 			float x = hranaPosition.x;
 			float y = hranaPosition.y;
 			Hrana1.transform.position = new Vector3 (x, y, Hrana1.transform.position.z);
-			float Distance = Mathf.Abs (Hrana1.transform.position.y - UstaTacka.transform.position.y);
-			float distance00 = Vector2.Distance (new Vector2 (Hrana1.transform.position.x,Hrana1.transform.position.y), new Vector2 (UstaTacka.transform.position.x, UstaTacka.transform.position.y));
-			distance00 = Mathf.Abs (distance00);
+			float udaljenost = Vector2.Distance (new Vector2 (Hrana1.transform.position.x,Hrana1.transform.position.y), new Vector2 (UstaTacka.transform.position.x, UstaTacka.transform.position.y));
+			udaljenost = Mathf.Abs (udaljenost);
 			if(kolikoDaJede==0){
 				necevisedaJede=true;
 				PaliNovuHranu=false;
@@ -300,14 +299,14 @@ public class KontrolaMacke : MonoBehaviour
 				// Mouth opening runs from 1 at the mouth to 0 at 0.5 units away. At a distance of
 				// 0.25 it is 0.5, and on release anything below 0.5 sends the food back, so food
 				// must be dropped within about 0.25 units of the mouth to be eaten.
-				OtvaranjeHrana = (1 - Mathf.Clamp (distance00 / 0.5f, 0, 1));
+				OtvaranjeHrana = (1 - Mathf.Clamp (udaljenost / 0.5f, 0, 1));
 				MackaAnim.SetFloat ("JedeFloat", OtvaranjeHrana);
 			} else if(animacijaDaNeceDaJede==true)
 			{animacijaDaNeceDaJede=false;
 				StartCoroutine (PustiZvukSakashnjenjem (0.3f, 23));
 				ctrlZvuka.ZaustaviZvuk ();
 				MackaAnim.SetInteger (AnimBrojkaAnimacije, 1);
-				StartCoroutine (PustiPreminum (12));
+				StartCoroutine (PustiPremium (12));
 			}
 		}
 		if (VratiHranu)
@@ -469,7 +468,7 @@ public class KontrolaMacke : MonoBehaviour
 		animacijaDaNeceDaJede=true;
 	}
 
-	void PoceoStomak1 ()
+	void PocniPredenje ()
 	{
 		MozeSlushanje = false;
 		SobaZaIgruiKadJeMazis=true;
@@ -508,7 +507,7 @@ public class KontrolaMacke : MonoBehaviour
 			PocniStomak ();
 		} else if (drziPristisnuto)
 		{
-			PoceoStomak1 ();
+			PocniPredenje ();
 		}
 	}
 
@@ -864,7 +863,7 @@ public class KontrolaMacke : MonoBehaviour
 	}
 
 	
-	IEnumerator PustiPreminum (int anim)
+	IEnumerator PustiPremium (int anim)
 	{
 		yield return new WaitForSeconds (0.01f);
 		PustiAnimaciju (anim);
