@@ -243,16 +243,13 @@ public class KontrolaMacke : MonoBehaviour
 							Debug.Log("TAP PO STOMAKU ANIMCIJA grebe ekran ili golicanje");
 							int rand = UnityEngine.Random.Range (0, 2);
 							int rand1;
-							int rand2;
 							
 							if (rand == 1)
 							{
 								rand1 = 21;
-								rand2 = 26;
 							} else
 							{
 								rand1 = 22;
-								rand2 = 25;
 							}
 							
 							PustiAnimaciju (1);
